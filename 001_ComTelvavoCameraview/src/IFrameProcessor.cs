@@ -6,7 +6,7 @@ namespace Com.Telvavo.Cameraview {
 	/// <summary>
 	/// Implement this in C# to receive live preview frames from the Java camera view.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/telvavo/cameraview/FrameProcessor", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/telvavo/cameraview/FrameProcessor", "", "Com.Telvavo.Cameraview.IFrameProcessorInvoker")]
 	public interface IFrameProcessor : IJavaObject {
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace Com.Telvavo.Cameraview {
 	/// Implement to choose capture sizes: the list of candidate sizes comes in and a chosen list
 	/// goes back.
 	/// </summary>
-	[global::Android.Runtime.Register ("com/telvavo/cameraview/SizeSelector", DoNotGenerateAcw=true)]
+	[global::Android.Runtime.Register ("com/telvavo/cameraview/SizeSelector", "", "Com.Telvavo.Cameraview.ISizeSelectorInvoker")]
 	public interface ISizeSelector : IJavaObject {
 
 		/// <summary>

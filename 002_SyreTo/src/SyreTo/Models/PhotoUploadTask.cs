@@ -74,7 +74,7 @@ namespace SyreTo.Models
             // A URL that was stored or restored is reused; otherwise one is built from PhotoID.
             if (string.IsNullOrEmpty(this.URL?.ToString()))
             {
-                this.URL = new Uri($"https://api.weather-reports.example/weather-reports/{this.PhotoID}/photo");
+                this.URL = new Uri($"{HTTPClient.APIBaseURL}/weather-reports/{this.PhotoID}/photo");
             }
 
             return this.URL;

@@ -198,9 +198,8 @@ namespace SyreTo.Views {
                 return this.Map.CameraPosition.Zoom;
             }
             set {
-                // Changes the Zoom field on the CameraPosition object returned by the map rather
-                // than assigning a new position.
-                this.map.CameraPosition.Zoom = value;
+                // The map hands out a copy of its camera position, so the camera is moved instead.
+                this.Map.MoveCamera(CameraUpdateFactory.ZoomTo(value));
             }
         }
 

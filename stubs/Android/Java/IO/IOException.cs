@@ -1,0 +1,21 @@
+// Stand-in for Java.IO.IOException of Mono.Android: an input/output failure.
+using System;
+using Android.Runtime;
+
+namespace Java.IO
+{
+	public class IOException : Java.Lang.Exception
+	{
+		public IOException()
+		{
+		}
+
+		public IOException(string message) : base(message)
+		{
+		}
+
+		protected IOException(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
+		}
+	}
+}

@@ -1,0 +1,38 @@
+// Stand-in for Java.Interop.EventHelper: the add/remove logic behind the C# events of a binding,
+// which share one listener implementor per Java listener interface.
+using System;
+
+namespace Java.Interop
+{
+	public static class EventHelper
+	{
+		public static void AddEventHandler<TInterface, TImplementor>(ref WeakReference implementor,
+			Func<TImplementor> creator, Action<TInterface> setListener, Action<TImplementor> add)
+			where TImplementor : Java.Lang.Object, TInterface
+		{
+			TImplementor impl = implementor?.Target as TImplementor;
+			if (impl == null)
+			{
+				impl = creator();
+				implementor = new WeakReference(impl, true);
+				setListener(impl);
+			}
+			add(impl);
+		}
+
+		public static void RemoveEventHandler<TInterface, TImplementor>(ref WeakReference implementor,
+			Func<TImplementor, bool> empty, Action<TInterface> unsetListener, Action<TImplementor> remove)
+			where TImplementor : Java.Lang.Object, TInterface
+		{
+			TImplementor impl = implementor?.Target as TImplementor;
+			if (impl == null)
+				return;
+			remove(impl);
+			if (empty(impl))
+			{
+				unsetListener(impl);
+				implementor = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,125 @@
+// Stand-in for Android.Views.ViewTreeObserver of Mono.Android: the window's global-layout and
+// scroll-changed listeners, called after each layout traversal of the window's tree.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Android.Views
+{
+	public sealed class ViewTreeObserver : Java.Lang.Object
+	{
+		readonly List<IOnGlobalLayoutListener> globalLayoutListeners = new List<IOnGlobalLayoutListener>();
+		readonly List<IOnScrollChangedListener> scrollChangedListeners = new List<IOnScrollChangedListener>();
+		bool alive = true;
+
+		internal ViewTreeObserver()
+		{
+		}
+
+		public interface IOnGlobalLayoutListener : IJavaObject
+		{
+			void OnGlobalLayout();
+		}
+
+		public interface IOnScrollChangedListener : IJavaObject
+		{
+			void OnScrollChanged();
+		}
+
+		sealed class GlobalLayoutImplementor : Java.Lang.Object, IOnGlobalLayoutListener
+		{
+			public EventHandler Handler;
+
+			public void OnGlobalLayout() => Handler?.Invoke(this, EventArgs.Empty);
+		}
+
+		sealed class ScrollChangedImplementor : Java.Lang.Object, IOnScrollChangedListener
+		{
+			public EventHandler Handler;
+
+			public void OnScrollChanged() => Handler?.Invoke(this, EventArgs.Empty);
+		}
+
+		/// <summary>False once its listeners have been merged into a window's observer.</summary>
+		public bool IsAlive => alive;
+
+		public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener victim)
+		{
+			CheckAlive();
+			globalLayoutListeners.Add(victim);
+		}
+
+		public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener victim)
+		{
+			CheckAlive();
+			globalLayoutListeners.Remove(victim);
+		}
+
+		[Obsolete("deprecated")]
+		public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener victim) => RemoveOnGlobalLayoutListener(victim);
+
+		public void AddOnScrollChangedListener(IOnScrollChangedListener listener)
+		{
+			CheckAlive();
+			scrollChangedListeners.Add(listener);
+		}
+
+		public void RemoveOnScrollChangedListener(IOnScrollChangedListener victim)
+		{
+			CheckAlive();
+			scrollChangedListeners.Remove(victim);
+		}
+
+		public event EventHandler GlobalLayout
+		{
+			add
+			{
+				var impl = new GlobalLayoutImplementor { Handler = value };
+				AddOnGlobalLayoutListener(impl);
+			}
+			remove
+			{
+				globalLayoutListeners.RemoveAll(l => l is GlobalLayoutImplementor g && g.Handler == value);
+			}
+		}
+
+		public event EventHandler ScrollChanged
+		{
+			add
+			{
+				var impl = new ScrollChangedImplementor { Handler = value };
+				AddOnScrollChangedListener(impl);
+			}
+			remove
+			{
+				scrollChangedListeners.RemoveAll(l => l is ScrollChangedImplementor g && g.Handler == value);
+			}
+		}
+
+		public void DispatchOnGlobalLayout()
+		{
+			foreach (var l in globalLayoutListeners.ToArray())
+				l.OnGlobalLayout();
+		}
+
+		internal void DispatchOnScrollChanged()
+		{
+			foreach (var l in scrollChangedListeners.ToArray())
+				l.OnScrollChanged();
+		}
+
+		/// <summary>A view's own observer is merged into its window's when the view is attached.</summary>
+		internal void Merge(ViewTreeObserver observer)
+		{
+			globalLayoutListeners.AddRange(observer.globalLayoutListeners);
+			scrollChangedListeners.AddRange(observer.scrollChangedListeners);
+			observer.alive = false;
+		}
+
+		void CheckAlive()
+		{
+			if (!alive)
+				throw new Java.Lang.IllegalStateException("This ViewTreeObserver is not alive, call getViewTreeObserver() again");
+		}
+	}
+}

@@ -1,0 +1,188 @@
+// Stand-in for Android.Widget.ScrollView and HorizontalScrollView of Mono.Android: a frame whose
+// one child may be longer than the frame along the scroll axis; the scroll position is kept within
+// the child's extent, and smooth scrolls move over 250 ms on the main thread.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Widget
+{
+	public class ScrollView : FrameLayout
+	{
+		readonly ScrollAxis axis;
+
+		public ScrollView(Context context)
+			: base(context)
+		{
+			axis = new ScrollAxis(this, true);
+		}
+
+		protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+			axis = new ScrollAxis(this, true);
+		}
+
+		public bool FillViewport { get; set; }
+
+		public bool SmoothScrollingEnabled { get; set; } = true;
+
+		internal override void MeasureChildForFrame(View child, int widthMeasureSpec, int heightMeasureSpec) => axis.MeasureChild(child, widthMeasureSpec, heightMeasureSpec, FillViewport);
+
+		public override void ScrollTo(int x, int y) => axis.ScrollTo(x, y);
+
+		public void SmoothScrollTo(int x, int y) => axis.SmoothScrollTo(x, y, SmoothScrollingEnabled);
+
+		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
+
+		internal void BaseScrollTo(int x, int y) => base.ScrollTo(x, y);
+
+		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
+		{
+			base.OnLayout(changed, left, top, right, bottom);
+			axis.Reclamp();
+		}
+	}
+
+	public class HorizontalScrollView : FrameLayout
+	{
+		readonly ScrollAxis axis;
+
+		public HorizontalScrollView(Context context)
+			: base(context)
+		{
+			axis = new ScrollAxis(this, false);
+		}
+
+		protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+			axis = new ScrollAxis(this, false);
+		}
+
+		public bool FillViewport { get; set; }
+
+		public bool SmoothScrollingEnabled { get; set; } = true;
+
+		internal override void MeasureChildForFrame(View child, int widthMeasureSpec, int heightMeasureSpec) => axis.MeasureChild(child, widthMeasureSpec, heightMeasureSpec, FillViewport);
+
+		public override void ScrollTo(int x, int y) => axis.ScrollTo(x, y);
+
+		public void SmoothScrollTo(int x, int y) => axis.SmoothScrollTo(x, y, SmoothScrollingEnabled);
+
+		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
+
+		internal void BaseScrollTo(int x, int y) => base.ScrollTo(x, y);
+
+		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
+		{
+			base.OnLayout(changed, left, top, right, bottom);
+			axis.Reclamp();
+		}
+	}
+
+	/// <summary>What the two scroll views share, along their axis.</summary>
+	internal sealed class ScrollAxis
+	{
+		const long SmoothScrollMillis = 250;
+		readonly FrameLayout view;
+		readonly bool vertical;
+		FrameClock smooth;
+
+		public ScrollAxis(FrameLayout view, bool vertical)
+		{
+			this.view = view;
+			this.vertical = vertical;
+		}
+
+		/// <summary>The child gets an unbounded size along the axis (or at least the frame's, to fill the viewport).</summary>
+		public void MeasureChild(View child, int widthMeasureSpec, int heightMeasureSpec, bool fillViewport)
+		{
+			var lp = (ViewGroup.MarginLayoutParams)child.LayoutParameters;
+			int unbounded = View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+			if (vertical)
+			{
+				int ws = ViewGroup.GetChildMeasureSpec(widthMeasureSpec, view.PaddingLeft + view.PaddingRight + lp.LeftMargin + lp.RightMargin, lp.Width);
+				child.Measure(ws, lp.Height >= 0 ? View.MeasureSpec.MakeMeasureSpec(lp.Height, MeasureSpecMode.Exactly) : unbounded);
+				int viewport = View.MeasureSpec.GetSize(heightMeasureSpec) - view.PaddingTop - view.PaddingBottom;
+				if (fillViewport && View.MeasureSpec.GetMode(heightMeasureSpec) != MeasureSpecMode.Unspecified && child.MeasuredHeight < viewport)
+					child.Measure(ws, View.MeasureSpec.MakeMeasureSpec(viewport, MeasureSpecMode.Exactly));
+			}
+			else
+			{
+				int hs = ViewGroup.GetChildMeasureSpec(heightMeasureSpec, view.PaddingTop + view.PaddingBottom + lp.TopMargin + lp.BottomMargin, lp.Height);
+				child.Measure(lp.Width >= 0 ? View.MeasureSpec.MakeMeasureSpec(lp.Width, MeasureSpecMode.Exactly) : unbounded, hs);
+				int viewport = View.MeasureSpec.GetSize(widthMeasureSpec) - view.PaddingLeft - view.PaddingRight;
+				if (fillViewport && View.MeasureSpec.GetMode(widthMeasureSpec) != MeasureSpecMode.Unspecified && child.MeasuredWidth < viewport)
+					child.Measure(View.MeasureSpec.MakeMeasureSpec(viewport, MeasureSpecMode.Exactly), hs);
+			}
+		}
+
+		int MaxScroll
+		{
+			get
+			{
+				if (view.ChildCount == 0)
+					return 0;
+				var child = view.GetChildAt(0);
+				return vertical
+					? Math.Max(0, child.Height - (view.Height - view.PaddingTop - view.PaddingBottom))
+					: Math.Max(0, child.Width - (view.Width - view.PaddingLeft - view.PaddingRight));
+			}
+		}
+
+		/// <summary>Scrolls along the axis only, clamped to the child's extent (the tree is laid out first if due).</summary>
+		public void ScrollTo(int x, int y)
+		{
+			(view.RootView as DecorView)?.EnsureLayout();
+			if (view.ChildCount == 0)
+				return;
+			if (vertical)
+				Base(view.ScrollX, Math.Clamp(y, 0, MaxScroll));
+			else
+				Base(Math.Clamp(x, 0, MaxScroll), view.ScrollY);
+		}
+
+		public void SmoothScrollTo(int x, int y, bool enabled)
+		{
+			(view.RootView as DecorView)?.EnsureLayout();
+			smooth?.Cancel();
+			smooth = null;
+			if (!enabled)
+			{
+				ScrollTo(x, y);
+				return;
+			}
+			int fromX = view.ScrollX, fromY = view.ScrollY;
+			int toX = vertical ? fromX : Math.Clamp(x, 0, MaxScroll);
+			int toY = vertical ? Math.Clamp(y, 0, MaxScroll) : fromY;
+			if (toX == fromX && toY == fromY)
+				return;
+			smooth = new FrameClock(0, SmoothScrollMillis, null,
+				t =>
+				{
+					float f = 1 - (1 - t) * (1 - t);
+					ScrollTo(fromX + (int)Math.Round((toX - fromX) * f), fromY + (int)Math.Round((toY - fromY) * f));
+				},
+				() => smooth = null);
+			smooth.Start();
+		}
+
+		public void Reclamp()
+		{
+			if (vertical)
+				Base(view.ScrollX, Math.Clamp(view.ScrollY, 0, MaxScroll));
+			else
+				Base(Math.Clamp(view.ScrollX, 0, MaxScroll), view.ScrollY);
+		}
+
+		void Base(int x, int y)
+		{
+			if (view is ScrollView sv)
+				sv.BaseScrollTo(x, y);
+			else
+				((HorizontalScrollView)view).BaseScrollTo(x, y);
+		}
+	}
+}

@@ -1,0 +1,418 @@
+// Stand-in for Android.Widget.TextView, EditText and Button of Mono.Android: keeps its text, hint,
+// colour, font and line settings, tells text watchers of changes, and measures its text with the
+// font's metrics (SkiaSharp); nothing is drawn.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Text;
+using Android.Views;
+using Java.Lang;
+using SkiaSharp;
+
+namespace Android.Widget
+{
+	public class TextView : View
+	{
+		ICharSequence text = new Java.Lang.String("");
+		ICharSequence hint;
+		readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
+		TextWatcherImplementor watcherImplementor;
+		float textSizePx = 14 * StandIn.Device.Density;
+		Typeface typeface = Typeface.Default;
+		GravityFlags gravity = GravityFlags.Top | GravityFlags.Left;
+		int maxLines = int.MaxValue;
+		int minLines;
+		bool singleLine;
+		bool horizontallyScrolling;
+		float lineSpacingExtra;
+		float lineSpacingMultiplier = 1f;
+
+		public TextView(Context context)
+			: base(context)
+		{
+		}
+
+		protected TextView(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+		}
+
+		// ---- text ----
+
+		public string Text
+		{
+			get => text.ToString();
+			set => SetText(new Java.Lang.String(value ?? ""));
+		}
+
+		public ICharSequence TextFormatted
+		{
+			get => text;
+			set => SetText(value ?? new Java.Lang.String(""));
+		}
+
+		public void SetText(string text) => Text = text;
+
+		public void Append(string text) => Text = Text + text;
+
+		public int Length() => Text.Length;
+
+		/// <summary>Replaces the text and tells the watchers (before, on, after), as Android's setText does.</summary>
+		void SetText(ICharSequence value)
+		{
+			var old = text;
+			int oldLength = old.ToString().Length, newLength = value.ToString().Length;
+			foreach (var w in watchers.ToArray())
+				w.BeforeTextChanged(old, 0, oldLength, newLength);
+			text = value;
+			OnTextChanged(value, 0, oldLength, newLength);
+			foreach (var w in watchers.ToArray())
+				w.OnTextChanged(value, 0, oldLength, newLength);
+			if (watchers.Count > 0)
+			{
+				var editable = value as IEditable ?? new SpannableStringBuilder(value);
+				foreach (var w in watchers.ToArray())
+					w.AfterTextChanged(editable);
+			}
+			RequestLayout();
+		}
+
+		protected virtual void OnTextChanged(ICharSequence text, int start, int lengthBefore, int lengthAfter)
+		{
+		}
+
+		public string Hint
+		{
+			get => hint?.ToString();
+			set => HintFormatted = value == null ? null : new Java.Lang.String(value);
+		}
+
+		public ICharSequence HintFormatted
+		{
+			get => hint;
+			set
+			{
+				hint = value;
+				RequestLayout();
+			}
+		}
+
+		// ---- watchers and events ----
+
+		public void AddTextChangedListener(ITextWatcher watcher) => watchers.Add(watcher);
+
+		public void RemoveTextChangedListener(ITextWatcher watcher) => watchers.Remove(watcher);
+
+		sealed class TextWatcherImplementor : Java.Lang.Object, ITextWatcher
+		{
+			public EventHandler<AfterTextChangedEventArgs> After;
+			public EventHandler<TextChangedEventArgs> Before;
+			public EventHandler<TextChangedEventArgs> On;
+			public object Sender;
+
+			public bool IsEmpty => After == null && Before == null && On == null;
+
+			public void AfterTextChanged(IEditable s) => After?.Invoke(Sender, new AfterTextChangedEventArgs(s));
+
+			public void BeforeTextChanged(ICharSequence s, int start, int count, int after)
+				=> Before?.Invoke(Sender, new TextChangedEventArgs(s.ToString(), start, count, after));
+
+			public void OnTextChanged(ICharSequence s, int start, int before, int count)
+				=> On?.Invoke(Sender, new TextChangedEventArgs(s.ToString(), start, before, count));
+		}
+
+		TextWatcherImplementor Watcher()
+		{
+			if (watcherImplementor == null)
+			{
+				watcherImplementor = new TextWatcherImplementor { Sender = this };
+				AddTextChangedListener(watcherImplementor);
+			}
+			return watcherImplementor;
+		}
+
+		void DropWatcherIfEmpty()
+		{
+			if (watcherImplementor != null && watcherImplementor.IsEmpty)
+			{
+				RemoveTextChangedListener(watcherImplementor);
+				watcherImplementor = null;
+			}
+		}
+
+		public event EventHandler<TextChangedEventArgs> TextChanged
+		{
+			add => Watcher().On += value;
+			remove
+			{
+				if (watcherImplementor == null)
+					return;
+				watcherImplementor.On -= value;
+				DropWatcherIfEmpty();
+			}
+		}
+
+		public event EventHandler<TextChangedEventArgs> BeforeTextChanged
+		{
+			add => Watcher().Before += value;
+			remove
+			{
+				if (watcherImplementor == null)
+					return;
+				watcherImplementor.Before -= value;
+				DropWatcherIfEmpty();
+			}
+		}
+
+		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged
+		{
+			add => Watcher().After += value;
+			remove
+			{
+				if (watcherImplementor == null)
+					return;
+				watcherImplementor.After -= value;
+				DropWatcherIfEmpty();
+			}
+		}
+
+		// ---- appearance ----
+
+		public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
+
+		public int CurrentHintTextColor { get; private set; } = Color.Gray.ToArgb();
+
+		public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+
+		public void SetHintTextColor(Color color) => CurrentHintTextColor = color.ToArgb();
+
+		/// <summary>Gets the size in px; sets it in sp (scaled by the device's density), as Xamarin's property does.</summary>
+		public float TextSize
+		{
+			get => textSizePx;
+			set
+			{
+				textSizePx = value * StandIn.Device.Density;
+				RequestLayout();
+			}
+		}
+
+		/// <summary>The size in the unit (sp and dp scale by the device's density).</summary>
+		public void SetTextSize(Android.Util.ComplexUnitType unit, float size)
+		{
+			float density = StandIn.Device.Density, xdpi = StandIn.Device.Density * 160;
+			switch (unit)
+			{
+				case Android.Util.ComplexUnitType.Px: textSizePx = size; break;
+				case Android.Util.ComplexUnitType.Dip:
+				case Android.Util.ComplexUnitType.Sp: textSizePx = size * density; break;
+				case Android.Util.ComplexUnitType.Pt: textSizePx = size * xdpi / 72; break;
+				case Android.Util.ComplexUnitType.In: textSizePx = size * xdpi; break;
+				default: textSizePx = size * xdpi / 25.4f; break;
+			}
+			RequestLayout();
+		}
+
+		public Typeface Typeface
+		{
+			get => typeface;
+			set
+			{
+				typeface = value ?? Typeface.Default;
+				RequestLayout();
+			}
+		}
+
+		public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
+
+		public GravityFlags Gravity
+		{
+			get => gravity;
+			set
+			{
+				if (((int)value & (int)GravityFlags.HorizontalGravityMask) == 0)
+					value |= GravityFlags.Left;
+				if (((int)value & (int)GravityFlags.VerticalGravityMask) == 0)
+					value |= GravityFlags.Top;
+				gravity = value;
+			}
+		}
+
+		public PaintFlags PaintFlags { get; set; } = PaintFlags.AntiAlias;
+
+		public bool AllCaps { get; private set; }
+
+		public void SetAllCaps(bool allCaps)
+		{
+			AllCaps = allCaps;
+			RequestLayout();
+		}
+
+		public TextUtils.TruncateAt Ellipsize { get; set; }
+
+		public virtual InputTypes InputType { get; set; }
+
+		public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
+
+		// ---- lines ----
+
+		public int MaxLines
+		{
+			get => maxLines;
+			set => SetMaxLines(value);
+		}
+
+		public void SetMaxLines(int maxLines)
+		{
+			this.maxLines = maxLines;
+			RequestLayout();
+		}
+
+		public void SetMinLines(int minLines)
+		{
+			this.minLines = minLines;
+			RequestLayout();
+		}
+
+		public void SetLines(int lines)
+		{
+			maxLines = lines;
+			minLines = lines;
+			RequestLayout();
+		}
+
+		public void SetSingleLine() => SetSingleLine(true);
+
+		public void SetSingleLine(bool singleLine)
+		{
+			this.singleLine = singleLine;
+			horizontallyScrolling = singleLine;
+			if (singleLine)
+				maxLines = 1;
+			RequestLayout();
+		}
+
+		public void SetHorizontallyScrolling(bool whether)
+		{
+			horizontallyScrolling = whether;
+			RequestLayout();
+		}
+
+		public void SetLineSpacing(float add, float mult)
+		{
+			lineSpacingExtra = add;
+			lineSpacingMultiplier = mult;
+			RequestLayout();
+		}
+
+		public int LineHeight => (int)System.Math.Round(FontSpacing() * lineSpacingMultiplier + lineSpacingExtra);
+
+		// ---- measuring ----
+
+		float FontSpacing()
+		{
+			using (var font = new SKFont(typeface.Native, textSizePx))
+				return font.Spacing;
+		}
+
+		/// <summary>The width of each paragraph of what is shown (the text, or the hint when empty).</summary>
+		float[] ParagraphWidths()
+		{
+			var shown = text.ToString();
+			if (shown.Length == 0 && hint != null)
+				shown = hint.ToString();
+			if (AllCaps)
+				shown = shown.ToUpperInvariant();
+			var paragraphs = shown.Split('\n');
+			var widths = new float[paragraphs.Length];
+			using (var font = new SKFont(typeface.Native, textSizePx))
+				for (int i = 0; i < paragraphs.Length; i++)
+					widths[i] = font.MeasureText(paragraphs[i]);
+			return widths;
+		}
+
+		/// <summary>Wide enough for the longest paragraph (within the spec); as many lines as the
+		/// paragraphs need at that width, within the min and max lines.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var widths = ParagraphWidths();
+			float widest = 0;
+			foreach (var w in widths)
+				widest = System.Math.Max(widest, w);
+			int padH = PaddingLeft + PaddingRight, padV = PaddingTop + PaddingBottom;
+			int width = System.Math.Max((int)System.Math.Ceiling(widest) + padH, SuggestedMinimumWidth);
+			width = ResolveSize(width, widthMeasureSpec);
+
+			int available = width - padH;
+			int lines = 0;
+			if (singleLine || horizontallyScrolling || available <= 0)
+				lines = singleLine ? 1 : widths.Length;
+			else
+				foreach (var w in widths)
+					lines += System.Math.Max(1, (int)System.Math.Ceiling(w / available));
+			lines = System.Math.Min(System.Math.Max(lines, minLines), maxLines);
+			int height = System.Math.Max(lines * LineHeight + padV, SuggestedMinimumHeight);
+			SetMeasuredDimension(width, ResolveSize(height, heightMeasureSpec));
+		}
+	}
+
+	public class EditText : TextView
+	{
+		public EditText(Context context)
+			: base(context)
+		{
+			Focusable = true;
+			FocusableInTouchMode = true;
+			Clickable = true;
+			InputType = InputTypes.ClassText;
+		}
+
+		protected EditText(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+		}
+
+		public int SelectionStart { get; private set; }
+
+		public int SelectionEnd { get; private set; }
+
+		public void SetSelection(int index) => SetSelection(index, index);
+
+		public void SetSelection(int start, int stop)
+		{
+			int length = Text.Length;
+			if (start < 0 || start > length || stop < 0 || stop > length)
+				throw new IndexOutOfRangeException("setSpan (" + start + " ... " + stop + ") ends beyond length " + length);
+			SelectionStart = start;
+			SelectionEnd = stop;
+		}
+
+		/// <summary>A copy of the text as an editable.</summary>
+		public IEditable EditableText => new SpannableStringBuilder(TextFormatted);
+
+		/// <summary>The cursor goes to the end of new text, where typing leaves it.</summary>
+		protected override void OnTextChanged(ICharSequence text, int start, int lengthBefore, int lengthAfter)
+		{
+			base.OnTextChanged(text, start, lengthBefore, lengthAfter);
+			SelectionStart = SelectionEnd = text.ToString().Length;
+		}
+	}
+
+	public class Button : TextView
+	{
+		public Button(Context context)
+			: base(context)
+		{
+			Clickable = true;
+			Focusable = true;
+			Gravity = GravityFlags.Center;
+		}
+
+		protected Button(IntPtr javaReference, JniHandleOwnership transfer)
+			: base(javaReference, transfer)
+		{
+		}
+	}
+}

@@ -117,7 +117,7 @@ namespace SyreTo
 			{
 				return read();
 			}
-			catch (Exception ex) when (!throwOnError)
+			catch (Exception) when (!throwOnError)
 			{
 				return default(T);
 			}

@@ -81,6 +81,8 @@ namespace SyreTo.Tests
 		/// <summary>A fresh device, the camera permission granted (unless not), a camera view with a listener.</summary>
 		static void Open(bool granted = true, bool start = true)
 		{
+			if (camera != null)
+				Device.Run(() => camera.Destroy());
 			Device.Reset();
 			var manifest = Path.Combine(Device.DataDirectory, "AndroidManifest.xml");
 			File.WriteAllText(manifest, "<manifest xmlns:android=\"http://schemas.android.com/apk/res/android\" package=\"test.camera\">"

@@ -2,20 +2,91 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
+using System.Runtime.Loader;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
-using StandIn;
 using SyreToApi;
 using Xunit;
 
 namespace SyreTo.Tests
 {
 	/// <summary>
-	/// The app's jobs (shared/gaps/jobs.md, J1-J24), each from MainActivity on a fresh device,
+	/// A phone with the app installed afresh. On a phone each start of the app is a new process, so
+	/// the app's statics (LocationManager, DeviceManager...) begin anew; here the app, the device
+	/// stand-in and the runner are loaded into a load context of their own for that.
+	/// </summary>
+	sealed class Phone
+	{
+		// SkiaSharp stays shared: its native library calls back into one managed copy only.
+		static readonly string[] Own = { "Device", "SyreTo", "Mono.Android", "CameraView", "MapboxSdk.Plugins.LocationLayer", "Serilog", "Xamarin.Essentials" };
+
+		readonly Process process = new Process();
+		readonly object runner;
+
+		/// <summary>A phone whose storage is <paramref name="dataDirectory"/> (another process of the same install), or new storage.</summary>
+		public Phone(string dataDirectory = null)
+		{
+			if(dataDirectory != null)
+			{
+				Set("StandIn.Device", "DataDirectory", dataDirectory);
+			}
+			runner = Activator.CreateInstance(process.LoadFromAssemblyName(new AssemblyName("Device")).GetType("StandIn.DeviceRunner"));
+		}
+
+		public string Launch() => (string)Call(runner, "Launch");
+
+		public string Execute(string line) => (string)Call(runner, "Execute", line);
+
+		/// <summary>A static property of the device (StandIn.Device) or the app (SyreTo.Settings...).</summary>
+		public object Get(string type, string property) => Type(type).GetProperty(property).GetValue(null);
+
+		/// <summary>Sets a static property or field of the device or the app.</summary>
+		public void Set(string type, string member, object value)
+		{
+			var property = Type(type).GetProperty(member);
+			if(property != null)
+			{
+				property.SetValue(null, value);
+			}
+			else
+			{
+				Type(type).GetField(member).SetValue(null, value);
+			}
+		}
+
+		/// <summary>The process ends: the device forgets it (its storage stays where it was).</summary>
+		public void Reset() => Call(null, "Reset", Type("StandIn.Device"));
+
+		Type Type(string name) => process.LoadFromAssemblyName(new AssemblyName(name.StartsWith("StandIn") ? "Mono.Android" : "SyreTo")).GetType(name, true);
+
+		static object Call(object target, string method, object argument = null)
+		{
+			var type = target?.GetType() ?? (Type)argument;
+			var arguments = target == null || argument == null ? new object[0] : new[] { argument };
+			try
+			{
+				return type.GetMethod(method, arguments.Select(a => a.GetType()).ToArray()).Invoke(target, arguments);
+			}
+			catch(TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		sealed class Process : AssemblyLoadContext
+		{
+			protected override Assembly Load(AssemblyName name) =>
+				Own.Contains(name.Name) ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+		}
+	}
+
+	/// <summary>
+	/// The app's jobs (shared/gaps/jobs.md, J1-J24), each from MainActivity on a fresh phone,
 	/// driven through the device runner's commands against the API replacement on a free port.
 	/// </summary>
 	[Collection("Device")]
@@ -25,7 +96,7 @@ namespace SyreTo.Tests
 
 		WebApplication server;
 		string url;
-		DeviceRunner device;
+		Phone device = new Phone();
 
 		ApiStore Store => ApiServer.Store(server);
 
@@ -34,13 +105,11 @@ namespace SyreTo.Tests
 			server = await ApiServer.StartAsync("http://127.0.0.1:0");
 			url = server.Urls.First();
 			Environment.SetEnvironmentVariable("SYRETO_API_URL", url);
-			Device.Reset();
-			device = new DeviceRunner();
 		}
 
 		public async Task DisposeAsync()
 		{
-			Device.Reset();
+			device.Reset();
 			await server.DisposeAsync();
 		}
 
@@ -101,12 +170,12 @@ namespace SyreTo.Tests
 			}
 		}
 
-		JsonObject ThisDevice() => Store.Device(Settings.AppInstallUUID);
+		JsonObject ThisDevice() => Store.Device((string)device.Get("SyreTo.Settings", "AppInstallUUID"));
 
 		async Task PostReport(int type, double latitude, double longitude)
 		{
 			using var client = new HttpClient();
-			var body = $"{{\"type\":{type},\"latitude\":{latitude},\"longitude\":{longitude},\"comments\":null,\"deviceID\":\"other\",\"details\":[]}}";
+			var body = FormattableString.Invariant($"{{\"type\":{type},\"latitude\":{latitude},\"longitude\":{longitude},\"comments\":null,\"deviceID\":\"other\",\"details\":[]}}");
 			var response = await client.PostAsync(url + "/weather-reports", new StringContent(body, Encoding.UTF8, "application/json"));
 			response.EnsureSuccessStatusCode();
 		}
@@ -123,7 +192,7 @@ namespace SyreTo.Tests
 			Assert.Contains("dialog AlertDialog", screen);
 			Assert.Contains("Each marker shows a report.", screen);
 			Do("tap OK");
-			Assert.True(Settings.HasSeenOnboarding);
+			Assert.True((bool)device.Get("SyreTo.Settings", "HasSeenOnboarding"));
 			Do("allow");
 			Assert.DoesNotContain("dialog", Screen());
 		}
@@ -176,7 +245,7 @@ namespace SyreTo.Tests
 			Assert.Contains("act=android.intent.action.SEND typ=image/png", screen);
 			Assert.Contains("syreto_map.png", screen);
 			Assert.DoesNotContain("Generating image", screen);
-			Assert.True(File.Exists(Path.Combine(Device.DataDirectory, "cache", "syreto_map.png")));
+			Assert.True(File.Exists(Path.Combine((string)device.Get("StandIn.Device", "DataDirectory"), "cache", "syreto_map.png")));
 		}
 
 		// ---- J6, J7, J8
@@ -237,7 +306,8 @@ namespace SyreTo.Tests
 			Start();
 			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "allow", "camera " + Picture(), "tap camera_shutter_up");
 			Assert.Contains("Add a Comment", Screen());
-			var screen = ReportHail();
+			Do("type Describe what = Golf balls", "tap SUBMIT");
+			var screen = Screen();
 			Assert.Contains("Weather report submitted successfully", screen);
 			Assert.Equal("Golf balls", (string)Store.Report(1)["comments"]);
 			Eventually(() => Store.Photo(1) != null, "the photo was not uploaded");
@@ -265,17 +335,37 @@ namespace SyreTo.Tests
 			Assert.Empty(Store.AllReports());
 		}
 
+		/// <summary>The next start of the app, with the same storage, as a new process.</summary>
+		void Restart()
+		{
+			var storage = (string)device.Get("StandIn.Device", "DataDirectory");
+			device.Reset();
+			device = new Phone(storage);
+			device.Launch();
+		}
+
 		[Fact]
-		public void J24_PhotoUploadIsRetriedWhenTheAppStartsAgain()
+		public async Task J24_FailedPhotoUploadIsRetriedWhenTheAppStartsAgain()
 		{
 			Start();
-			Device.Connected = false;
-			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "allow", "camera " + Picture(), "tap camera_shutter_up", "tap SUBMIT", "wait 2");
+			// Uploads on mobile data are not allowed in this session: the photo is queued.
+			device.Set("WelbeBex.Uploader.Uploader", "AllowUploadsOnMobileData", false);
+			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "allow", "camera " + Picture(), "tap camera_shutter_up", "tap SUBMIT", "wait 1");
 			Assert.NotNull(Store.Report(1));
 			Assert.Null(Store.Photo(1));
-			Device.Connected = true;
-			device.Launch();
-			Eventually(() => Store.Photo(1) != null, "the photo was not retried");
+			var storage = (string)device.Get("StandIn.Device", "DataDirectory");
+			// The next start tries it, but the server is down: the upload fails and stays queued.
+			var store = Store;
+			await server.StopAsync();
+			Restart();
+			Do("wait 2");
+			Assert.Null(store.Photo(1));
+			Assert.NotEmpty(Directory.GetFiles(Path.Combine(storage, "cache"), "*.upload", SearchOption.AllDirectories));
+			// The start after that, with the server back, uploads it.
+			await server.DisposeAsync();
+			server = await ApiServer.StartAsync(url, store);
+			Restart();
+			Eventually(() => store.Photo(1) != null, "the photo was not retried");
 		}
 
 		// ---- J11, J12, J13
@@ -285,7 +375,7 @@ namespace SyreTo.Tests
 		{
 			Start();
 			ReportHail();
-			Do("tap Share");
+			Do("tap Share", "wait 1.5");
 			Assert.Contains("android.intent.extra.TEXT=" + url + "/weather-reports/1", Screen());
 		}
 
@@ -342,7 +432,7 @@ namespace SyreTo.Tests
 			Do("tap info_button");
 			Assert.Contains("XToggleSwitch checked", Screen());
 			TapAfter("Enable Mapbox Telemetry", "XToggleSwitch");
-			Assert.False(Settings.MGLMapboxMetricsEnabled);
+			Assert.False((bool)device.Get("SyreTo.Settings", "MGLMapboxMetricsEnabled"));
 			Do("tap close_button", "tap info_button");
 			Assert.Contains("XToggleSwitch unchecked", Screen());
 		}
@@ -379,16 +469,25 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public void J21_J23_PushTokenIsShownCopiedAndKnownToTheServer()
+		public void J23_DeviceAndPushTokenStayKnownToTheServer()
+		{
+			Start();
+			// The map appears again (About closes): the phone registers again, its push token with it.
+			Do("tap info_button", "tap close_button");
+			Assert.Equal(1, (int)ThisDevice()["platform"]);
+			Assert.False(string.IsNullOrEmpty((string)ThisDevice()["pushToken"]), "the push token was lost");
+		}
+
+		[Fact]
+		public void J21_PushTokenIsShownAndCopied()
 		{
 			Start();
 			Do("tap info_button", "longtap 1.0");
 			var token = (string)ThisDevice()["pushToken"];
-			Assert.False(string.IsNullOrEmpty(token));
-			Assert.Equal(1, (int)ThisDevice()["platform"]);
-			Assert.Contains(token, Screen());
+			var screen = Screen();
+			Assert.True(screen.Contains("\"" + token + "\""), "the token dialog does not show " + token + ":\n" + screen.Substring(screen.IndexOf("dialog")));
 			Do("tap Copy");
-			Assert.Equal(token, Device.Clipboard);
+			Assert.Equal(token, device.Get("StandIn.Device", "Clipboard"));
 		}
 
 		// ---- J22
@@ -400,7 +499,7 @@ namespace SyreTo.Tests
 			Do("background", "push message=Hail reported 3 km from you");
 			Assert.Contains("notification 0: SyreTo: Hail reported 3 km from you", Screen());
 			Do("tap Hail reported 3 km");
-			Assert.False(Device.IsInBackground);
+			Assert.False((bool)device.Get("StandIn.Device", "IsInBackground"));
 			Assert.Contains("activity MainActivity", Screen());
 		}
 	}

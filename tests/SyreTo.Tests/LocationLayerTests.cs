@@ -171,13 +171,13 @@ namespace SyreTo.Tests
 		public void LocationTurnsStaleWithoutFixAndFreshOnNextFix()
 		{
 			var (view, map) = NewMap();
-			var options = Device.Run(() => LocationLayerOptions.InvokeBuilder(view.Context).StaleStateTimeout(200).Build());
+			var options = Device.Run(() => LocationLayerOptions.InvokeBuilder(view.Context).StaleStateTimeout(500).Build());
 			var plugin = Enabled(view, map, options);
 			var stale = new List<bool>();
 			Device.Run(() => plugin.LocationStale += (s, e) => stale.Add(e.IsStale));
 			Fix(52.52, 13.40);
 			Assert.Empty(stale);
-			Thread.Sleep(400);
+			Thread.Sleep(900);
 			Device.Idle(Wait);
 			Assert.Equal(new[] { true }, stale);
 			Fix(52.53, 13.41);

@@ -143,7 +143,7 @@ namespace SyreTo.Tests
 			var folder = Device.DataDirectory;
 			Device.Launch(typeof(PlatformTests).Assembly, typeof(FirstActivity));
 			var editor = Device.Application.GetSharedPreferences("settings", FileCreationMode.Private).Edit();
-			editor.PutString("name", "hail").PutBoolean("on", true).PutInt("n", 3).Apply();
+			editor.PutString("name", "hail").PutBoolean("on", true).Apply();
 
 			Device.Reset();
 			Device.DataDirectory = folder;
@@ -151,8 +151,7 @@ namespace SyreTo.Tests
 			var prefs = Device.Application.GetSharedPreferences("settings", FileCreationMode.Private);
 			Assert.Equal("hail", prefs.GetString("name", null));
 			Assert.True(prefs.GetBoolean("on", false));
-			Assert.Equal(3, prefs.GetInt("n", 0));
-			Assert.Throws<Java.Lang.ClassCastException>(() => prefs.GetInt("name", 0));
+			Assert.Throws<Java.Lang.ClassCastException>(() => prefs.GetBoolean("name", false));
 			prefs.Edit().Remove("name").Commit();
 			Assert.False(prefs.Contains("name"));
 		}

@@ -120,6 +120,8 @@ namespace SyreTo.Controllers
             {
                 DeviceManager deviceManager = DeviceManager.Instance();
                 Device device = await HTTPClient.RegisterDeviceAsync();
+                // The server's copy replaces the local one; a push token that arrived meanwhile is kept.
+                device.PushToken = device.PushToken ?? deviceManager.DeviceConfiguration.PushToken;
                 deviceManager.DeviceConfiguration = device;
             }
             catch (Exception e)

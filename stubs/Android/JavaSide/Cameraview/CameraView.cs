@@ -618,7 +618,13 @@ namespace JavaSide.Cameraview
 					data = Camera.Nv21(bitmap);
 				var frame = new Frame(data, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), size, 0);
 				foreach (var p in now)
+				{
+					// A processor removed while the frame was being made gets no more frames.
+					lock (gate)
+						if (!started || !processors.Contains(p))
+							continue;
 					p.process(frame);
+				}
 				// Frames are recycled once processed: a processor must not keep one.
 				JavaVM.Release(frame);
 			}

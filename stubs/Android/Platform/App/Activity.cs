@@ -42,7 +42,7 @@ namespace Android.App
 		internal Result ResultCode { get; private set; } = Result.Canceled;
 		internal Intent ResultData { get; private set; }
 
-		/// <summary>The intent that started this activity (replaced by SetIntent / OnNewIntent callers).</summary>
+		/// <summary>The intent that started this activity.</summary>
 		public Intent Intent { get; set; }
 
 		public Application Application => Device.Application;

@@ -42,8 +42,6 @@ namespace Android.App
 	public enum NotificationFlags
 	{
 		AutoCancel = 16,
-		OngoingEvent = 2,
-		OnlyAlertOnce = 8,
 	}
 
 	public enum NotificationVisibility
@@ -55,13 +53,8 @@ namespace Android.App
 
 	public enum NotificationImportance
 	{
-		Unspecified = -1000,
-		None = 0,
-		Min = 1,
-		Low = 2,
 		Default = 3,
 		High = 4,
-		Max = 5,
 	}
 
 	public sealed class NotificationChannel : Java.Lang.Object
@@ -170,9 +163,5 @@ namespace Android.App
 	public enum PendingIntentFlags
 	{
 		OneShot = 0x40000000,
-		NoCreate = 0x20000000,
-		CancelCurrent = 0x10000000,
-		UpdateCurrent = 0x08000000,
-		Immutable = 0x04000000,
 	}
 }

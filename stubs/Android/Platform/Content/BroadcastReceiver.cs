@@ -35,11 +35,6 @@ namespace Android.Content
 	public enum Bind
 	{
 		AutoCreate = 1,
-		DebugUnbind = 2,
 		NotForeground = 4,
-		AboveClient = 8,
-		AllowOomManagement = 16,
-		WaivePriority = 32,
-		Important = 64,
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.Intent of Mono.Android: an action, data, type, flags, extras and an
-// optional component (a class of the app) describing what to start or broadcast.
+// optional component (a class of the app) describing what to start.
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -18,10 +18,6 @@ namespace Android.Content
 		public const string ExtraIntent = "android.intent.extra.INTENT";
 
 		Bundle extras;
-
-		public Intent()
-		{
-		}
 
 		public Intent(string action)
 		{
@@ -111,10 +107,7 @@ namespace Android.Content
 			if (Component != null) parts.Add("cmp=" + Component.ClassName);
 			if (extras != null)
 				foreach (var key in extras.KeySet())
-				{
-					var v = extras.GetValue(key);
-					parts.Add(key + "=" + (v is string[] a ? string.Join(",", a) : v));
-				}
+					parts.Add(key + "=" + extras.GetValue(key));
 			return "Intent { " + string.Join(" ", parts) + " }";
 		}
 	}
@@ -122,12 +115,7 @@ namespace Android.Content
 	[Flags]
 	public enum ActivityFlags
 	{
-		NoHistory = 0x40000000,
-		SingleTop = 0x20000000,
-		NewTask = 0x10000000,
-		ClearTop = 0x04000000,
 		GrantReadUriPermission = 0x00000001,
-		ReorderToFront = 0x00020000,
-		ClearTask = 0x00008000,
+		SingleTop = 0x20000000,
 	}
 }

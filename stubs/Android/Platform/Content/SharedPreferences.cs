@@ -12,11 +12,7 @@ namespace Android.Content
 	public interface ISharedPreferences : Android.Runtime.IJavaObject
 	{
 		bool Contains(string key);
-		IDictionary<string, object> All { get; }
 		string GetString(string key, string defValue);
-		int GetInt(string key, int defValue);
-		long GetLong(string key, long defValue);
-		float GetFloat(string key, float defValue);
 		bool GetBoolean(string key, bool defValue);
 		ISharedPreferencesEditor Edit();
 	}
@@ -24,12 +20,8 @@ namespace Android.Content
 	public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
 	{
 		ISharedPreferencesEditor PutString(string key, string value);
-		ISharedPreferencesEditor PutInt(string key, int value);
-		ISharedPreferencesEditor PutLong(string key, long value);
-		ISharedPreferencesEditor PutFloat(string key, float value);
 		ISharedPreferencesEditor PutBoolean(string key, bool value);
 		ISharedPreferencesEditor Remove(string key);
-		ISharedPreferencesEditor Clear();
 		bool Commit();
 		void Apply();
 	}
@@ -66,7 +58,7 @@ namespace Android.Content
 				open.Clear();
 		}
 
-		// The file keeps each value with its type: {"key": {"t": "int", "v": 3}}.
+		// The file is a JSON object of the values: strings and booleans.
 		static Dictionary<string, object> Load(string path)
 		{
 			var result = new Dictionary<string, object>();
@@ -75,15 +67,12 @@ namespace Android.Content
 			using var doc = JsonDocument.Parse(File.ReadAllText(path));
 			foreach (var p in doc.RootElement.EnumerateObject())
 			{
-				var v = p.Value.GetProperty("v");
-				result[p.Name] = p.Value.GetProperty("t").GetString() switch
+				result[p.Name] = p.Value.ValueKind switch
 				{
-					"string" => v.GetString(),
-					"int" => v.GetInt32(),
-					"long" => v.GetInt64(),
-					"float" => v.GetSingle(),
-					"bool" => v.GetBoolean(),
-					var t => throw new InvalidDataException("Unknown preference type " + t + " in " + path),
+					JsonValueKind.String => p.Value.GetString(),
+					JsonValueKind.True => true,
+					JsonValueKind.False => false,
+					var kind => throw new InvalidDataException("Unexpected " + kind + " for " + p.Name + " in " + path),
 				};
 			}
 			return result;
@@ -99,16 +88,10 @@ namespace Android.Content
 				w.WriteStartObject();
 				foreach (var kv in values)
 				{
-					w.WriteStartObject(kv.Key);
-					switch (kv.Value)
-					{
-						case string s: w.WriteString("t", "string"); w.WriteString("v", s); break;
-						case int i: w.WriteString("t", "int"); w.WriteNumber("v", i); break;
-						case long l: w.WriteString("t", "long"); w.WriteNumber("v", l); break;
-						case float f: w.WriteString("t", "float"); w.WriteNumber("v", f); break;
-						case bool b: w.WriteString("t", "bool"); w.WriteBoolean("v", b); break;
-					}
-					w.WriteEndObject();
+					if (kv.Value is bool b)
+						w.WriteBoolean(kv.Key, b);
+					else
+						w.WriteString(kv.Key, (string)kv.Value);
 				}
 				w.WriteEndObject();
 			}
@@ -134,19 +117,7 @@ namespace Android.Content
 				return values.ContainsKey(key);
 		}
 
-		public IDictionary<string, object> All
-		{
-			get
-			{
-				lock (values)
-					return new Dictionary<string, object>(values);
-			}
-		}
-
 		public string GetString(string key, string defValue) => Get(key, defValue);
-		public int GetInt(string key, int defValue) => Get(key, defValue);
-		public long GetLong(string key, long defValue) => Get(key, defValue);
-		public float GetFloat(string key, float defValue) => Get(key, defValue);
 		public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
 
 		public ISharedPreferencesEditor Edit() => new Editor(this);
@@ -156,7 +127,6 @@ namespace Android.Content
 			readonly SharedPreferences prefs;
 			readonly Dictionary<string, object> changes = new Dictionary<string, object>();
 			readonly HashSet<string> removals = new HashSet<string>();
-			bool clear;
 
 			public Editor(SharedPreferences prefs)
 			{
@@ -177,9 +147,6 @@ namespace Android.Content
 			}
 
 			public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-			public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-			public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-			public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
 			public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
 
 			public ISharedPreferencesEditor Remove(string key)
@@ -189,28 +156,19 @@ namespace Android.Content
 				return this;
 			}
 
-			public ISharedPreferencesEditor Clear()
-			{
-				clear = true;
-				return this;
-			}
-
-			/// <summary>Clear first, then removals, then puts; written to the file at once.</summary>
+			/// <summary>Removals first, then puts; written to the file at once.</summary>
 			public bool Commit()
 			{
 				lock (prefs.values)
 				{
 					lock (changes)
 					{
-						if (clear)
-							prefs.values.Clear();
 						foreach (var k in removals)
 							prefs.values.Remove(k);
 						foreach (var kv in changes)
 							prefs.values[kv.Key] = kv.Value;
 						changes.Clear();
 						removals.Clear();
-						clear = false;
 					}
 					prefs.Save();
 				}

@@ -14,8 +14,6 @@ namespace Android.Media
 			{
 				case RingtoneType.Notification:
 					return Android.Net.Uri.Parse("content://settings/system/notification_sound");
-				case RingtoneType.Alarm:
-					return Android.Net.Uri.Parse("content://settings/system/alarm_alert");
 				default:
 					return Android.Net.Uri.Parse("content://settings/system/ringtone");
 			}
@@ -27,8 +25,6 @@ namespace Android.Media
 	{
 		Ringtone = 1,
 		Notification = 2,
-		Alarm = 4,
-		All = 7,
 	}
 
 	public sealed class AudioAttributes : Java.Lang.Object, IParcelable
@@ -66,17 +62,12 @@ namespace Android.Media
 	public enum AudioContentType
 	{
 		Unknown = 0,
-		Speech = 1,
-		Music = 2,
-		Movie = 3,
 		Sonification = 4,
 	}
 
 	public enum AudioUsageKind
 	{
 		Unknown = 0,
-		Media = 1,
-		Alarm = 4,
 		Notification = 5,
 	}
 }

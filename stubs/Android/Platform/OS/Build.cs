@@ -11,11 +11,7 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
-		M = 23,
-		N = 24,
-		NMr1 = 25,
 		O = 26,
-		OMr1 = 27,
 		P = 28,
 	}
 }

@@ -24,7 +24,6 @@ namespace Android.OS
 					values[kv.Key] = kv.Value;
 		}
 
-		public bool ContainsKey(string key) => values.ContainsKey(key);
 		public ICollection<string> KeySet() => values.Keys;
 
 		internal object GetValue(string key) => values.TryGetValue(key, out var v) ? v : null;
@@ -33,16 +32,6 @@ namespace Android.OS
 
 		public void PutString(string key, string value) => values[key] = value;
 		public string GetString(string key) => Value<string>(key, null);
-		public string GetString(string key, string defaultValue) => Value(key, defaultValue);
-		public void PutInt(string key, int value) => values[key] = value;
-		public int GetInt(string key) => Value(key, 0);
-		public int GetInt(string key, int defaultValue) => Value(key, defaultValue);
-		public void PutLong(string key, long value) => values[key] = value;
-		public long GetLong(string key) => Value(key, 0L);
-		public long GetLong(string key, long defaultValue) => Value(key, defaultValue);
-		public void PutBoolean(string key, bool value) => values[key] = value;
-		public bool GetBoolean(string key) => Value(key, false);
-		public bool GetBoolean(string key, bool defaultValue) => Value(key, defaultValue);
 		public void PutParcelable(string key, IParcelable value) => values[key] = value;
 		public Java.Lang.Object GetParcelable(string key) => Value<Java.Lang.Object>(key, null);
 	}

@@ -81,20 +81,5 @@ namespace WelbeBex.Xplat.UI
 			var color = drawable.Color;
 			return new Colour(color.R, color.G, color.B, color.A);
 		}
-
-		public override bool Equals(object obj)
-		{
-			return obj is Colour other && other.ToArgb() == ToArgb();
-		}
-
-		public override int GetHashCode()
-		{
-			return ToArgb();
-		}
-
-		public override string ToString()
-		{
-			return A == 255 ? $"#{R:x2}{G:x2}{B:x2}" : $"#{A:x2}{R:x2}{G:x2}{B:x2}";
-		}
 	}
 }

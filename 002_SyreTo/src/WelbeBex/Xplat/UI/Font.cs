@@ -29,7 +29,7 @@ namespace WelbeBex.Xplat.UI
 		/// <summary>
 		/// The font file's typeface, loaded once; null when the asset is missing or not a font.
 		/// </summary>
-		public Typeface GetTypeface(Context context)
+		Typeface GetTypeface(Context context)
 		{
 			lock (typefaces)
 			{
@@ -61,11 +61,6 @@ namespace WelbeBex.Xplat.UI
 			// TextView.TextSize is set in sp.
 			view.TextSize = Size;
 		}
-
-		public override string ToString()
-		{
-			return $"{AssetPath} {Size}";
-		}
 	}
 
 	/// <summary>
@@ -79,13 +74,8 @@ namespace WelbeBex.Xplat.UI
 			Height = height;
 		}
 
-		public int Width { get; set; }
+		public int Width { get; }
 
-		public int Height { get; set; }
-
-		public override string ToString()
-		{
-			return $"{Width}x{Height}";
-		}
+		public int Height { get; }
 	}
 }

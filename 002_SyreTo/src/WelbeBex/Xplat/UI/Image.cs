@@ -25,7 +25,7 @@ namespace WelbeBex.Xplat.UI
 		/// <summary>
 		/// The drawable's name for an image from the bundle, else null.
 		/// </summary>
-		public string Name { get; }
+		internal string Name { get; }
 
 		static Image Wrap(Bitmap bitmap, string name = null)
 		{
@@ -164,11 +164,6 @@ namespace WelbeBex.Xplat.UI
 			}
 			var resources = Application.Context?.Resources;
 			return new BitmapDrawable(resources, image.bitmap);
-		}
-
-		public override string ToString()
-		{
-			return $"Image {Name ?? ""} {Width}x{Height}";
 		}
 	}
 }

@@ -107,11 +107,6 @@ namespace WelbeBex.Xplat.UI
 		/// Draws a line under the bar.
 		/// </summary>
 		public bool ShowsSeparator { get; set; }
-
-		internal NavigationBarConfiguration Copy()
-		{
-			return (NavigationBarConfiguration)MemberwiseClone();
-		}
 	}
 
 	public class ToggleSwitchValueChangedEventArgs : EventArgs

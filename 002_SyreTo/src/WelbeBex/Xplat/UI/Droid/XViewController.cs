@@ -233,8 +233,6 @@ namespace WelbeBex.Xplat.UI.Droid
 
 		#region Driving the lifecycle
 
-		internal bool IsLoaded => isLoaded;
-
 		/// <summary>
 		/// True from Appearing until Disappearing.
 		/// </summary>

@@ -264,7 +264,8 @@ namespace SyreTo.Tests
 					context.Response.Close();
 
 					var deadline = DateTime.UtcNow.AddSeconds(10);
-					while (Uploader.GetPendingUploadTasksOfType<PhotoUploadTask>().Any(t => t.Identifier == task.Identifier) && DateTime.UtcNow < deadline)
+					// The class list is saved before the master list, so wait for both.
+					while ((Uploader.GetPendingUploadTasksOfType<PhotoUploadTask>().Any(t => t.Identifier == task.Identifier) || Uploader.RetrieveStreamForUploadTask(task) != null) && DateTime.UtcNow < deadline)
 					{
 						await Task.Delay(50);
 					}

@@ -48,7 +48,7 @@ namespace WelbeBex.Uploader
 				operation.PostProgress(UploadStatus.InProgress, bytesSent, totalBytes, task.Identifier);
 			});
 
-			var builder = new Request.Builder().Url(TargetAddress(task.URL));
+			var builder = new Request.Builder().Url(task.URL.ToString());
 			builder = task.HTTPMethod == HTTPUploadMethod.POST ? builder.Post(body) : builder.Put(body);
 			var request = builder.Build();
 
@@ -70,16 +70,6 @@ namespace WelbeBex.Uploader
 			Logger.Debug($"Upload: {request} ({totalBytes} bytes of {task.ContentType}) for {task.Identifier}");
 			call.Enqueue(new UploadCallback(this, operation, stream, totalBytes, () => writeError));
 			return operation;
-		}
-
-		/// <summary>
-		/// The task's address; with the app's API setting SYRETO_API_URL in the environment, its
-		/// path on that server instead.
-		/// </summary>
-		static string TargetAddress(System.Uri url)
-		{
-			var api = Environment.GetEnvironmentVariable("SYRETO_API_URL");
-			return string.IsNullOrEmpty(api) ? url.ToString() : api.TrimEnd('/') + url.PathAndQuery;
 		}
 
 		void UploadEnded(Operation operation, Stream stream, UploadStatus status, long bytesSent, long totalBytes, int statusCode, string responseText, Exception error)

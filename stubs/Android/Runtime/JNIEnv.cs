@@ -48,11 +48,6 @@ namespace Android.Runtime
 			return JavaMember.ForMethod(Class(kls), name, signature, true).Id;
 		}
 
-		public static IntPtr GetFieldID(IntPtr kls, string name, string signature)
-		{
-			return JavaMember.ForField(Class(kls), name, signature, false).Id;
-		}
-
 		public static IntPtr GetStaticFieldID(IntPtr kls, string name, string signature)
 		{
 			return JavaMember.ForField(Class(kls), name, signature, true).Id;
@@ -68,16 +63,6 @@ namespace Android.Runtime
 			return Handles.Ref(FieldValue(JavaMember.Get(jfieldID), null));
 		}
 
-		public static int GetStaticIntField(IntPtr jclass, IntPtr jfieldID)
-		{
-			return Convert.ToInt32(FieldValue(JavaMember.Get(jfieldID), null));
-		}
-
-		public static IntPtr GetObjectField(IntPtr jobject, IntPtr jfieldID)
-		{
-			return Handles.Ref(FieldValue(JavaMember.Get(jfieldID), Handles.Deref(jobject)));
-		}
-
 		public static IntPtr GetObjectClass(IntPtr jobject)
 		{
 			return Handles.Ref(JavaTypes.ClassOf(Target(jobject)));
@@ -88,11 +73,6 @@ namespace Android.Runtime
 			if (obj == IntPtr.Zero)
 				return false;
 			return Class(clazz).IsAssignableFrom(JavaTypes.ClassOf(Handles.Deref(obj)));
-		}
-
-		public static bool IsSameObject(IntPtr ref1, IntPtr ref2)
-		{
-			return ReferenceEquals(Handles.Deref(ref1), Handles.Deref(ref2));
 		}
 
 		public static string GetClassNameFromInstance(IntPtr jobject)
@@ -110,15 +90,9 @@ namespace Android.Runtime
 		{
 		}
 
-		public static IntPtr NewLocalRef(IntPtr jobject) => jobject;
-
 		public static void DeleteLocalRef(IntPtr jobject)
 		{
 			Handles.ReleaseIfUnbound(jobject);
-		}
-
-		public static void DeleteWeakGlobalRef(IntPtr jobject)
-		{
 		}
 
 		public static IntPtr ToLocalJniHandle(IJavaObject value)
@@ -126,21 +100,11 @@ namespace Android.Runtime
 			return value == null ? IntPtr.Zero : value.Handle;
 		}
 
-		public static IntPtr ToJniHandle(IJavaObject value) => ToLocalJniHandle(value);
-
 		// ---- strings ---------------------------------------------------------------------------
 
 		public static IntPtr NewString(string text)
 		{
 			return text == null ? IntPtr.Zero : Handles.Add(text, null, false).Handle;
-		}
-
-		public static string GetString(IntPtr value, JniHandleOwnership transfer)
-		{
-			var o = Handles.Deref(value);
-			if (transfer == JniHandleOwnership.TransferLocalRef)
-				Handles.ReleaseIfUnbound(value);
-			return o?.ToString();
 		}
 
 		// ---- object creation -------------------------------------------------------------------
@@ -401,141 +365,6 @@ namespace Android.Runtime
 			return (bool)InvokeStatic(jmethod, m => Args(m, parms));
 		}
 
-		public static sbyte CallByteMethod(IntPtr jobject, IntPtr jmethod)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, Args0, false));
-		}
-
-		public static unsafe sbyte CallByteMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, m => Args(m, parms), false));
-		}
-
-		public static unsafe sbyte CallByteMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, m => Args(m, parms), false));
-		}
-
-		public static sbyte CallNonvirtualByteMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, Args0, true));
-		}
-
-		public static unsafe sbyte CallNonvirtualByteMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, m => Args(m, parms), true));
-		}
-
-		public static unsafe sbyte CallNonvirtualByteMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToSByte(Invoke(jobject, jmethod, m => Args(m, parms), true));
-		}
-
-		public static sbyte CallStaticByteMethod(IntPtr jclass, IntPtr jmethod)
-		{
-			return Convert.ToSByte(InvokeStatic(jmethod, Args0));
-		}
-
-		public static unsafe sbyte CallStaticByteMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToSByte(InvokeStatic(jmethod, m => Args(m, parms)));
-		}
-
-		public static unsafe sbyte CallStaticByteMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToSByte(InvokeStatic(jmethod, m => Args(m, parms)));
-		}
-
-		public static char CallCharMethod(IntPtr jobject, IntPtr jmethod)
-		{
-			return (char)Invoke(jobject, jmethod, Args0, false);
-		}
-
-		public static unsafe char CallCharMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
-		{
-			return (char)Invoke(jobject, jmethod, m => Args(m, parms), false);
-		}
-
-		public static unsafe char CallCharMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms)
-		{
-			return (char)Invoke(jobject, jmethod, m => Args(m, parms), false);
-		}
-
-		public static char CallNonvirtualCharMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod)
-		{
-			return (char)Invoke(jobject, jmethod, Args0, true);
-		}
-
-		public static unsafe char CallNonvirtualCharMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return (char)Invoke(jobject, jmethod, m => Args(m, parms), true);
-		}
-
-		public static unsafe char CallNonvirtualCharMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return (char)Invoke(jobject, jmethod, m => Args(m, parms), true);
-		}
-
-		public static char CallStaticCharMethod(IntPtr jclass, IntPtr jmethod)
-		{
-			return (char)InvokeStatic(jmethod, Args0);
-		}
-
-		public static unsafe char CallStaticCharMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return (char)InvokeStatic(jmethod, m => Args(m, parms));
-		}
-
-		public static unsafe char CallStaticCharMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return (char)InvokeStatic(jmethod, m => Args(m, parms));
-		}
-
-		public static short CallShortMethod(IntPtr jobject, IntPtr jmethod)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, Args0, false));
-		}
-
-		public static unsafe short CallShortMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, m => Args(m, parms), false));
-		}
-
-		public static unsafe short CallShortMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, m => Args(m, parms), false));
-		}
-
-		public static short CallNonvirtualShortMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, Args0, true));
-		}
-
-		public static unsafe short CallNonvirtualShortMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, m => Args(m, parms), true));
-		}
-
-		public static unsafe short CallNonvirtualShortMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToInt16(Invoke(jobject, jmethod, m => Args(m, parms), true));
-		}
-
-		public static short CallStaticShortMethod(IntPtr jclass, IntPtr jmethod)
-		{
-			return Convert.ToInt16(InvokeStatic(jmethod, Args0));
-		}
-
-		public static unsafe short CallStaticShortMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
-		{
-			return Convert.ToInt16(InvokeStatic(jmethod, m => Args(m, parms)));
-		}
-
-		public static unsafe short CallStaticShortMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms)
-		{
-			return Convert.ToInt16(InvokeStatic(jmethod, m => Args(m, parms)));
-		}
-
 		public static int CallIntMethod(IntPtr jobject, IntPtr jmethod)
 		{
 			return Convert.ToInt32(Invoke(jobject, jmethod, Args0, false));
@@ -758,11 +587,6 @@ namespace Android.Runtime
 			for (int i = 0; i < array.Length; i++)
 				java.SetValue(ToJava(array.GetValue(i)), i);
 			return Handles.Add(java, null, false).Handle;
-		}
-
-		public static int GetArrayLength(IntPtr array_ptr)
-		{
-			return ((Array)Target(array_ptr)).Length;
 		}
 
 		public static void CopyArray<T>(IntPtr src, T[] dest)

@@ -279,7 +279,7 @@ namespace SyreTo.Tests
 			}
 		}
 
-		static int FreePort()
+		internal static int FreePort()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();

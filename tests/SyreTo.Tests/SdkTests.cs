@@ -89,10 +89,7 @@ namespace SyreTo.Tests
 		[Fact]
 		public async Task OkHttpPutStreamsCustomBodyThroughAppSocketFactory()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			var port = KitTests.FreePort();
 			using var server = new HttpListener();
 			server.Prefixes.Add($"http://127.0.0.1:{port}/");
 			server.Start();

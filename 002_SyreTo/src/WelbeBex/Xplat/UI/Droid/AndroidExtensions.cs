@@ -122,15 +122,7 @@ namespace WelbeBex.Xplat.UI.Droid
 			{
 				return null;
 			}
-			var longest = Math.Max(bitmap.Width, bitmap.Height);
-			if (longest <= MaximumImageSide)
-			{
-				return (Image)bitmap;
-			}
-			var scale = (float)MaximumImageSide / longest;
-			var width = Math.Max(1, (int)Math.Round(bitmap.Width * scale));
-			var height = Math.Max(1, (int)Math.Round(bitmap.Height * scale));
-			return (Image)Bitmap.CreateScaledBitmap(bitmap, width, height, true);
+			return WelbeBex.Uploader.Extensions.Downscaled((Image)bitmap, new Size(MaximumImageSide, MaximumImageSide));
 		}
 
 		static readonly string[] metadataTags =

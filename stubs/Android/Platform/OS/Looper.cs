@@ -49,7 +49,7 @@ namespace Android.OS
 				throw new ArgumentNullException(nameof(action));
 			lock (gate)
 			{
-				var m = new Message { Due = Now + Math.Max(0, delayMillis), Seq = seq++, Action = action, Owner = owner, Token = token };
+				var m = new Message { Due = (long)Math.Ceiling(clock.Elapsed.TotalMilliseconds) + Math.Max(0, delayMillis), Seq = seq++, Action = action, Owner = owner, Token = token };
 				int i = queue.Count;
 				while (i > 0 && (queue[i - 1].Due > m.Due))
 					i--;

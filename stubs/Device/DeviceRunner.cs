@@ -216,7 +216,7 @@ namespace StandIn
 					text.AppendLine("dialog " + dialog.GetType().Name);
 					Print(text, dialog.ContentView, 1);
 				}
-				foreach(var pair in maps.Where(p => p.Value != null && p.Key.IsAttachedToWindow && Visible(p.Key)))
+				foreach(var pair in maps.Where(p => p.Value != null && p.Key.IsShown))
 				{
 					var camera = pair.Value.CameraPosition;
 					text.AppendLine($"map camera {Coordinate(camera.Target?.Latitude, camera.Target?.Longitude)} zoom {camera.Zoom.ToString("0.##", CultureInfo.InvariantCulture)}");

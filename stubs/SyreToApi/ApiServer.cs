@@ -115,8 +115,8 @@ namespace SyreToApi
 				{
 					return Error(400, "A device needs an id.");
 				}
-				var created = store.PutDevice(id, body);
-				return Json(store.Device(id), created ? 201 : 200);
+				var (created, stored) = store.PutDevice(id, body);
+				return Json(stored, created ? 201 : 200);
 			});
 
 			app.MapPut("/devices/{id}", async (string id, HttpRequest request) =>
@@ -127,8 +127,7 @@ namespace SyreToApi
 					return Error(400, "The device is not a JSON object.");
 				}
 				body["id"] = id;
-				store.PutDevice(id, body);
-				return Json(store.Device(id));
+				return Json(store.PutDevice(id, body).Stored);
 			});
 
 			app.MapPut("/devices/{id}/push-token", async (string id, HttpRequest request) =>
@@ -237,15 +236,16 @@ namespace SyreToApi
 		}
 
 		/// <summary>
-		/// Creates or replaces a device record; true when it is new.
+		/// Creates or replaces a device record; returns whether it is new, and the stored copy.
 		/// </summary>
-		public bool PutDevice(string id, JsonObject sent)
+		public (bool Created, JsonObject Stored) PutDevice(string id, JsonObject sent)
 		{
 			lock (gate)
 			{
 				var created = !devices.ContainsKey(id);
-				devices[id] = (JsonObject)sent.DeepClone();
-				return created;
+				var device = (JsonObject)sent.DeepClone();
+				devices[id] = device;
+				return (created, (JsonObject)device.DeepClone());
 			}
 		}
 

@@ -125,15 +125,7 @@ namespace Android.Runtime
 		/// know (a generated "mono/..." callable wrapper) gets its Java side when the peer is bound.</summary>
 		public static IntPtr StartCreateInstance(string jniClassName, string jniCtorSignature, params JValue[] constructorParameters)
 		{
-			var t = JavaTypes.JavaType(jniClassName.Replace('.', '/'));
-			if (t == null || t.IsInterface || t.IsAbstract || typeof(IJavaObject).IsAssignableFrom(t))
-				return Handles.Add(null, null, true).Handle;
-			return JavaVM.Allocate(JavaTypes.FindClass(jniClassName));
-		}
-
-		public static unsafe IntPtr StartCreateInstance(string jniClassName, string jniCtorSignature, JValue* constructorParameters)
-		{
-			return StartCreateInstance(jniClassName, jniCtorSignature);
+			return JavaVM.Allocate(jniClassName);
 		}
 
 		public static IntPtr StartCreateInstance(IntPtr jclass, IntPtr constructorId, params JValue[] constructorParameters)
@@ -555,12 +547,12 @@ namespace Android.Runtime
 			return (name == null ? null : JavaTypes.JavaType(name)) ?? typeof(object);
 		}
 
-		static object ToJava(object managed)
+		internal static object ToJava(object managed)
 		{
 			return managed is IJavaObject jo ? Handles.Deref(jo.Handle) : managed;
 		}
 
-		static object ToManaged(object java, Type type)
+		internal static object ToManaged(object java, Type type)
 		{
 			if (java == null || type.IsPrimitive || type == typeof(string))
 				return java;
@@ -576,16 +568,6 @@ namespace Android.Runtime
 			var java = Array.CreateInstance(JavaElementType(typeof(T)), array.Length);
 			for (int i = 0; i < array.Length; i++)
 				java.SetValue(ToJava(array[i]), i);
-			return Handles.Add(java, null, false).Handle;
-		}
-
-		public static IntPtr NewArray(Array array, Type elementType)
-		{
-			if (array == null)
-				return IntPtr.Zero;
-			var java = Array.CreateInstance(JavaElementType(elementType), array.Length);
-			for (int i = 0; i < array.Length; i++)
-				java.SetValue(ToJava(array.GetValue(i)), i);
 			return Handles.Add(java, null, false).Handle;
 		}
 
@@ -632,11 +614,6 @@ namespace Android.Runtime
 			for (int i = 0; i < java.Length; i++)
 				r.SetValue(ToManaged(java.GetValue(i), element_type), i);
 			return r;
-		}
-
-		public static T[] GetArray<T>(IntPtr array_ptr)
-		{
-			return (T[])GetArray(array_ptr, JniHandleOwnership.DoNotTransfer, typeof(T));
 		}
 	}
 }

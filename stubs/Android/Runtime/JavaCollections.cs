@@ -16,17 +16,10 @@ namespace Android.Runtime
 				?? throw new InvalidCastException("Not a java.util.Collection: " + JavaTypes.ClassOf(Handles.Deref(handle))?.getName());
 			var items = new List<object>();
 			foreach (var o in java)
-				items.Add(o == null || elementType.IsPrimitive || elementType == typeof(string)
-					? o
-					: JavaVM.GetObject(Handles.Ref(o), elementType));
+				items.Add(JNIEnv.ToManaged(o, elementType));
 			if (transfer == JniHandleOwnership.TransferLocalRef)
 				Handles.ReleaseIfUnbound(handle);
 			return items;
-		}
-
-		internal static object JavaElement(object managed)
-		{
-			return managed is IJavaObject jo ? Handles.Deref(jo.Handle) : managed;
 		}
 	}
 
@@ -56,7 +49,7 @@ namespace Android.Runtime
 				return IntPtr.Zero;
 			var java = new List<object>();
 			foreach (var i in items)
-				java.Add(JavaCollectionHelper.JavaElement(i));
+				java.Add(JNIEnv.ToJava(i));
 			return Handles.Add(java, null, false).Handle;
 		}
 	}
@@ -79,7 +72,7 @@ namespace Android.Runtime
 				return IntPtr.Zero;
 			var java = new HashSet<object>();
 			foreach (var i in items)
-				java.Add(JavaCollectionHelper.JavaElement(i));
+				java.Add(JNIEnv.ToJava(i));
 			return Handles.Add(java, null, false).Handle;
 		}
 	}
@@ -102,7 +95,7 @@ namespace Android.Runtime
 				return IntPtr.Zero;
 			var java = new List<object>();
 			foreach (var i in items)
-				java.Add(JavaCollectionHelper.JavaElement(i));
+				java.Add(JNIEnv.ToJava(i));
 			return Handles.Add(java, null, false).Handle;
 		}
 	}

@@ -16,10 +16,8 @@ namespace Android.Runtime
 		/// <summary>MethodInfo or ConstructorInfo for methods; FieldInfo or PropertyInfo for fields.</summary>
 		public MemberInfo Member;
 		public List<string> ParameterDescriptors;
-		public string ReturnDescriptor;
 
 		public MethodBase Method => Member as MethodBase;
-		public Type[] ParameterTypes;
 
 		static readonly object gate = new object();
 		static readonly List<JavaMember> byId = new List<JavaMember> { null };
@@ -55,13 +53,9 @@ namespace Android.Runtime
 				found = FindMethod(cls.Type, name, sig, isStatic);
 			if (found == null)
 				throw new Java.Lang.NoSuchMethodError($"no {(isStatic ? "static " : "")}method \"{cls.Name.Replace('/', '.')}.{name}{sig}\"");
-			var pars = found.GetParameters();
-			var types = new Type[pars.Length];
-			for (int i = 0; i < pars.Length; i++)
-				types[i] = pars[i].ParameterType;
 			return Add(new JavaMember {
-				Class = cls, Name = name, Signature = sig, IsStatic = isStatic, Member = found, ParameterTypes = types,
-				ParameterDescriptors = JavaTypes.ParameterDescriptors(sig), ReturnDescriptor = JavaTypes.ReturnDescriptor(sig),
+				Class = cls, Name = name, Signature = sig, IsStatic = isStatic, Member = found,
+				ParameterDescriptors = JavaTypes.ParameterDescriptors(sig),
 			}, false);
 		}
 
@@ -82,7 +76,7 @@ namespace Android.Runtime
 				found = p;
 			if (found == null)
 				throw new Java.Lang.NoSuchFieldError($"no {(isStatic ? "static " : "")}field \"{cls.Name.Replace('/', '.')}.{name}\" of type {sig}");
-			return Add(new JavaMember { Class = cls, Name = name, Signature = sig, IsStatic = isStatic, Member = found, ReturnDescriptor = sig }, true);
+			return Add(new JavaMember { Class = cls, Name = name, Signature = sig, IsStatic = isStatic, Member = found }, true);
 		}
 
 		static JavaMember Add(JavaMember m, bool field)

@@ -30,7 +30,7 @@ namespace Android.Runtime
 			args ??= new object[0];
 			var method = FindByArguments(target.GetType(), name, args)
 				?? throw new Java.Lang.NoSuchMethodError($"{target.GetType().FullName}.{name} with {args.Length} argument(s)");
-			string sig = JavaTypes.Signature(method);
+			string sig = SignatureOf(method);
 			if (sig != null && TryDispatch(Handles.EntryOf(target), name, sig, args, out var result))
 				return result;
 			return InvokeJava(method, target, args);
@@ -41,16 +41,16 @@ namespace Android.Runtime
 		/// <summary>The managed object bound to a Java-side object (null when none is bound yet).</summary>
 		public static IJavaObject PeerOf(object java) => Handles.EntryOf(java)?.Peer;
 
-		/// <summary>The handle of a Java-side object (registered on first use).</summary>
-		public static IntPtr HandleOf(object java) => Handles.Ref(java);
-
 		/// <summary>Forgets a Java-side object nothing refers to any more (e.g. a frame that was processed).</summary>
 		public static void Release(object java) => Handles.Release(java);
 
-		/// <summary>The Java name of a Java-side object's class ("com/telvavo/cameraview/Size").</summary>
-		public static string ClassNameOf(object java) => JavaTypes.ClassOf(java)?.Name;
-
 		internal static object JavaObjectOf(IntPtr handle) => Handles.TryDeref(handle);
+
+		static readonly ConcurrentDictionary<MethodBase, string> signatures = new ConcurrentDictionary<MethodBase, string>();
+
+		/// <summary>JavaTypes.Signature of a method the Java side calls (Call, JavaProxy), worked
+		/// out once per method: it depends only on the method's parameter and return types.</summary>
+		internal static string SignatureOf(MethodBase method) => signatures.GetOrAdd(method, JavaTypes.Signature);
 
 		/// <summary>The message of a Java-side exception (for a Throwable wrapper).</summary>
 		internal static string MessageOf(IntPtr handle)
@@ -111,9 +111,7 @@ namespace Android.Runtime
 
 		internal static object InvokeJava(MethodBase method, object target, object[] args)
 		{
-			var ps = method.GetParameters();
-			for (int i = 0; i < ps.Length; i++)
-				args[i] = Coerce(args[i], ps[i].ParameterType);
+			CoerceArguments(method, args);
 			try
 			{
 				return method.Invoke(target, args);
@@ -132,9 +130,7 @@ namespace Android.Runtime
 		{
 			if (!method.IsVirtual || method.IsFinal || target.GetType() == method.DeclaringType || method.DeclaringType.IsInterface)
 				return InvokeJava(method, target, args);
-			var ps = method.GetParameters();
-			for (int i = 0; i < ps.Length; i++)
-				args[i] = Coerce(args[i], ps[i].ParameterType);
+			CoerceArguments(method, args);
 			var call = nonvirtuals.GetOrAdd(method, m => {
 				var dm = new System.Reflection.Emit.DynamicMethod("nonvirtual_" + m.Name, typeof(object), new[] { typeof(object), typeof(object[]) }, m.Module, true);
 				var il = dm.GetILGenerator();
@@ -166,10 +162,12 @@ namespace Android.Runtime
 			}
 		}
 
-		/// <summary>Runs a Java constructor on an instance allocated by StartCreateInstance.</summary>
-		internal static void Construct(ConstructorInfo ctor, object instance, object[] args)
+		/// <summary>Converts the arguments of a call in place to the method's parameter types.</summary>
+		static void CoerceArguments(MethodBase method, object[] args)
 		{
-			InvokeJava(ctor, instance, args);
+			var ps = method.GetParameters();
+			for (int i = 0; i < ps.Length; i++)
+				args[i] = Coerce(args[i], ps[i].ParameterType);
 		}
 
 		static object Coerce(object value, Type type)
@@ -212,9 +210,30 @@ namespace Android.Runtime
 
 		// ---- dispatch to managed overrides (the n_ handlers) -------------------------------
 
+		/// <summary>A managed override of a Java method of one signature, with what a call of it
+		/// needs worked out once: the handler, its parameter types, which Java parameters are
+		/// objects or arrays (passed as handles), and whether the result is one.</summary>
 		sealed class Override
 		{
-			public Delegate Handler;
+			public readonly Delegate Handler;
+			public readonly Type[] HandlerParameterTypes;
+			public readonly bool[] ObjectParameters;
+			public readonly bool ReturnsObject;
+
+			public Override(Delegate handler, string sig)
+			{
+				Handler = handler;
+				var hps = handler.Method.GetParameters();
+				HandlerParameterTypes = new Type[hps.Length];
+				for (int i = 0; i < hps.Length; i++)
+					HandlerParameterTypes[i] = hps[i].ParameterType;
+				var descs = JavaTypes.ParameterDescriptors(sig);
+				ObjectParameters = new bool[descs.Count];
+				for (int i = 0; i < descs.Count; i++)
+					ObjectParameters[i] = descs[i][0] == 'L' || descs[i][0] == '[';
+				string ret = JavaTypes.ReturnDescriptor(sig);
+				ReturnsObject = ret[0] == 'L' || ret[0] == '[';
+			}
 		}
 
 		static readonly ConcurrentDictionary<(Type, string, string), Override> overrides = new ConcurrentDictionary<(Type, string, string), Override>();
@@ -228,15 +247,13 @@ namespace Android.Runtime
 			var ov = overrides.GetOrAdd((peerType, name, sig), k => FindOverride(k.Item1, k.Item2, k.Item3));
 			if (ov == null)
 				return false;
-			var descs = JavaTypes.ParameterDescriptors(sig);
-			var call = new object[descs.Count + 2];
+			var call = new object[ov.ObjectParameters.Length + 2];
 			call[0] = jnienv;
 			call[1] = entry.Handle;
 			var locals = new List<IntPtr>();
-			for (int i = 0; i < descs.Count; i++)
+			for (int i = 0; i < ov.ObjectParameters.Length; i++)
 			{
-				char k = descs[i][0];
-				if (k == 'L' || k == '[')
+				if (ov.ObjectParameters[i])
 				{
 					// Like JNI's local references of a native call: handles made for the call's
 					// arguments are dropped when it returns (unless a wrapper was bound to one).
@@ -249,9 +266,9 @@ namespace Android.Runtime
 				else
 					call[i + 2] = args[i];
 			}
-			var hps = ov.Handler.Method.GetParameters();
+			var hps = ov.HandlerParameterTypes;
 			for (int i = 0; i < call.Length && i < hps.Length; i++)
-				call[i] = Coerce(call[i], hps[i].ParameterType);
+				call[i] = Coerce(call[i], hps[i]);
 			object r;
 			try
 			{
@@ -267,8 +284,7 @@ namespace Android.Runtime
 				foreach (var h in locals)
 					Handles.ReleaseIfUnbound(h);
 			}
-			string ret = JavaTypes.ReturnDescriptor(sig);
-			result = ret[0] == 'L' || ret[0] == '[' ? Handles.Deref((IntPtr)r) : r;
+			result = ov.ReturnsObject ? Handles.Deref((IntPtr)r) : r;
 			return true;
 		}
 
@@ -289,7 +305,7 @@ namespace Android.Runtime
 					for (var d = peerType; d != t; d = d.BaseType)
 						foreach (var o in d.GetMethods(all))
 							if (o.GetBaseDefinition() == baseDef)
-								return new Override { Handler = Connect(reg.Connector, t) };
+								return new Override(Connect(reg.Connector, t), sig);
 					return null;
 				}
 			}
@@ -301,7 +317,7 @@ namespace Android.Runtime
 				{
 					var reg = m.GetCustomAttribute<RegisterAttribute>(false);
 					if (reg != null && reg.Name == name && reg.Signature == sig && !string.IsNullOrEmpty(reg.Connector))
-						return new Override { Handler = Connect(reg.Connector, i) };
+						return new Override(Connect(reg.Connector, i), sig);
 				}
 			}
 			return null;
@@ -480,7 +496,17 @@ namespace Android.Runtime
 		internal static IntPtr Allocate(Type managedType)
 		{
 			string name = JavaTypes.RegisteredName(managedType);
-			Type javaType = name == null || name == "java/lang/Object" ? null : JavaTypes.JavaType(name);
+			if (name == null || name == "java/lang/Object")
+				return Handles.Add(null, null, true).Handle;
+			return Allocate(name);
+		}
+
+		/// <summary>Allocates the Java side of a Java class by name ('.' or '/' separated): a
+		/// Java-side class is allocated; a proxy or nothing yet for a name that is no Java-side
+		/// class (an interface, a platform stand-in, a name the stand-in does not know).</summary>
+		internal static IntPtr Allocate(string name)
+		{
+			Type javaType = JavaTypes.JavaType(name.Replace('.', '/'));
 			if (javaType == null || javaType.IsInterface || javaType.IsAbstract || typeof(IJavaObject).IsAssignableFrom(javaType))
 				return Handles.Add(null, null, true).Handle;
 			return Allocate(JavaTypes.FindClass(name));
@@ -494,7 +520,7 @@ namespace Android.Runtime
 				return;
 			e.Pending = false;
 			ctor ??= JavaMember.ForMethod(JavaTypes.ClassFor(e.Java.GetType()), "<init>", sig, false);
-			Construct((ConstructorInfo)ctor.Method, e.Java, args(ctor));
+			InvokeJava((ConstructorInfo)ctor.Method, e.Java, args(ctor));
 		}
 	}
 
@@ -504,7 +530,7 @@ namespace Android.Runtime
 	{
 		protected override object Invoke(MethodInfo targetMethod, object[] args)
 		{
-			string sig = JavaTypes.Signature(targetMethod);
+			string sig = JavaVM.SignatureOf(targetMethod);
 			if (sig != null && JavaVM.TryDispatch(Handles.EntryOf(this), targetMethod.Name, sig, args ?? new object[0], out var result))
 				return result;
 			throw new Java.Lang.AbstractMethodError(targetMethod.DeclaringType.Name + "." + targetMethod.Name);

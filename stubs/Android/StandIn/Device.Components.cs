@@ -148,8 +148,6 @@ namespace StandIn
 			});
 		}
 
-		internal static Android.Views.IWindowManager CreateWindowManager() => Android.Views.WindowManagerStandIn.Create();
-
 		// ---- Services ----
 
 		static Type AppServiceType(Intent intent)

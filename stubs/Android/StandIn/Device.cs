@@ -209,7 +209,7 @@ namespace StandIn
 			}
 		}
 
-		static XDocument Manifest
+		internal static XDocument Manifest
 		{
 			get
 			{
@@ -225,7 +225,7 @@ namespace StandIn
 			}
 		}
 
-		static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+		internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 
 		/// <summary>The package name the manifest declares.</summary>
 		public static string PackageName => (string)Manifest?.Root?.Attribute("package") ?? "app.syreto.android";

@@ -23,6 +23,15 @@ namespace Java.Interop
 		public JniStaticMethods StaticMethods { get; }
 
 		public JniType JniPeerType => peerType ??= new JniType(JniPeerTypeName);
+
+		/// <summary>Splits an encoded member "name.(signature)" into its name and JNI signature.</summary>
+		internal static (string Name, string Signature) Split(string encodedMember)
+		{
+			int dot = encodedMember.IndexOf(".(", StringComparison.Ordinal);
+			if (dot < 0)
+				throw new ArgumentException("Expected \"name.(signature)\": " + encodedMember, nameof(encodedMember));
+			return (encodedMember.Substring(0, dot), encodedMember.Substring(dot + 1));
+		}
 	}
 
 	public sealed class JniType
@@ -63,10 +72,8 @@ namespace Java.Interop
 
 		IntPtr Method(string encodedMember)
 		{
-			int dot = encodedMember.IndexOf(".(", StringComparison.Ordinal);
-			if (dot < 0)
-				throw new ArgumentException("Expected \"name.(signature)\": " + encodedMember, nameof(encodedMember));
-			return JNIEnv.GetMethodID(members.JniPeerType.PeerReference.Handle, encodedMember.Substring(0, dot), encodedMember.Substring(dot + 1));
+			var (name, signature) = JniPeerMembers.Split(encodedMember);
+			return JNIEnv.GetMethodID(members.JniPeerType.PeerReference.Handle, name, signature);
 		}
 
 		static IntPtr Self(IJavaPeerable self) => self.PeerReference.Handle;
@@ -135,10 +142,8 @@ namespace Java.Interop
 
 		IntPtr Method(string encodedMember)
 		{
-			int dot = encodedMember.IndexOf(".(", StringComparison.Ordinal);
-			if (dot < 0)
-				throw new ArgumentException("Expected \"name.(signature)\": " + encodedMember, nameof(encodedMember));
-			return JNIEnv.GetStaticMethodID(Class, encodedMember.Substring(0, dot), encodedMember.Substring(dot + 1));
+			var (name, signature) = JniPeerMembers.Split(encodedMember);
+			return JNIEnv.GetStaticMethodID(Class, name, signature);
 		}
 
 		public unsafe void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters)

@@ -185,9 +185,7 @@ namespace JavaSide.Cameraview
 				ended = video;
 				video = null;
 			}
-			ended?.Finish();
-			if (ended != null)
-				Notify("onVideoTaken", ended.File);
+			EndVideoNow(ended);
 			Notify("onCameraClosed");
 		}
 

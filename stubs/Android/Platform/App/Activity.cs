@@ -49,7 +49,7 @@ namespace Android.App
 
 		public Window Window => window ?? (window = Window.Create(this));
 
-		public IWindowManager WindowManager => windowManager ?? (windowManager = Device.CreateWindowManager());
+		public IWindowManager WindowManager => windowManager ?? (windowManager = WindowManagerStandIn.Create());
 
 		internal bool IsFinishing { get; private set; }
 
@@ -60,17 +60,6 @@ namespace Android.App
 		public View FindViewById(int id) => Window.FindViewById(id);
 
 		public T FindViewById<T>(int id) where T : View => Window.FindViewById(id) as T;
-
-		/// <summary>Runs the action now when called on the main thread, else posts it there.</summary>
-		public void RunOnUiThread(Action action)
-		{
-			if (Looper.MainLooper.IsCurrentThread)
-				action();
-			else
-				Looper.MainLooper.Enqueue(action, 0);
-		}
-
-		public override void StartActivity(Intent intent) => Device.StartActivity(this, intent, -1);
 
 		public virtual void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(this, intent, requestCode);
 

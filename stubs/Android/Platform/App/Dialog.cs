@@ -89,18 +89,7 @@ namespace Android.App
 		{
 		}
 
-		internal void SetMessage(string message) => this.message = message;
-
-		internal void SetView(View view) => customView = view;
-
 		/// <summary>whichButton: DialogButtonType.Positive (-1), Negative (-2) or Neutral (-3).</summary>
-		internal void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
-		{
-			int i = Index(whichButton);
-			buttonTexts[i] = text;
-			handlers[i] = handler;
-		}
-
 		static int Index(int whichButton)
 		{
 			if (whichButton > -1 || whichButton < -3)
@@ -197,15 +186,12 @@ namespace Android.App
 			{
 				var dialog = new AlertDialog(context);
 				dialog.Title = title;
-				dialog.SetMessage(message);
-				dialog.SetView(view);
+				dialog.message = message;
+				dialog.customView = view;
 				dialog.Cancelable = cancelable;
-				foreach (var which in new[] { DialogButtonType.Positive, DialogButtonType.Negative, DialogButtonType.Neutral })
-				{
-					int i = Index((int)which);
-					if (texts[i] != null)
-						dialog.SetButton((int)which, texts[i], handlers[i]);
-				}
+				// Copies: the builder may go on to make another dialog. A button without text is not shown.
+				texts.CopyTo(dialog.buttonTexts, 0);
+				handlers.CopyTo(dialog.handlers, 0);
 				return dialog;
 			}
 		}

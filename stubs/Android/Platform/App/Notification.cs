@@ -2,7 +2,6 @@
 // Mono.Android: notifications are kept on the device (StandIn.Device.Notifications) where the runner
 // shows them and can open them (their content intent is sent).
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -70,41 +69,30 @@ namespace Android.App
 		public string Name { get; set; }
 		public NotificationImportance Importance { get; set; }
 		public int LightColor { get; set; }
-		public bool ShouldShowLights { get; private set; }
-		public bool ShouldVibrate { get; private set; }
-		public Android.Net.Uri Sound { get; private set; }
-		public Android.Media.AudioAttributes AudioAttributes { get; private set; }
 
-		public void EnableLights(bool lights) => ShouldShowLights = lights;
+		/// <summary>Lights, vibration and sound are not shown by the device.</summary>
+		public void EnableLights(bool lights)
+		{
+		}
 
-		public void EnableVibration(bool vibration) => ShouldVibrate = vibration;
+		public void EnableVibration(bool vibration)
+		{
+		}
 
 		public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes)
 		{
-			Sound = sound;
-			AudioAttributes = audioAttributes;
 		}
 	}
 
 	public class NotificationManager : Java.Lang.Object
 	{
-		readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
-
 		internal NotificationManager()
 		{
 		}
 
-		/// <summary>Creating an existing channel again keeps the first one's settings, as Android does
-		/// (only its name may change).</summary>
+		/// <summary>The device keeps no channels: nothing it shows depends on their settings.</summary>
 		public void CreateNotificationChannel(NotificationChannel channel)
 		{
-			lock (channels)
-			{
-				if (channels.TryGetValue(channel.Id, out var old))
-					old.Name = channel.Name;
-				else
-					channels[channel.Id] = channel;
-			}
 		}
 
 		/// <summary>Posts (or replaces) the notification with this id.</summary>

@@ -41,28 +41,21 @@ namespace Android.App
 		public void StopSelf() => Device.StopSelf(this, -1);
 
 		public void StopSelf(int startId) => Device.StopSelf(this, startId);
-
-		public bool StopSelfResult(int startId) => Device.StopSelf(this, startId);
 	}
 
 	public abstract class IntentService : Service
 	{
 		readonly object gate = new object();
 		Task work = Task.CompletedTask;
-		bool redelivery;
 
+		/// <summary>name: the worker thread's name on Android; not kept here.</summary>
 		protected IntentService(string name)
 		{
-			Name = name;
 		}
 
 		protected IntentService(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
-
-		internal string Name { get; }
-
-		public void SetIntentRedelivery(bool enabled) => redelivery = enabled;
 
 		/// <summary>Queues the intent for the worker; OnHandleIntent runs off the main thread, in order.</summary>
 		public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
@@ -83,7 +76,7 @@ namespace Android.App
 				}, TaskScheduler.Default);
 				Device.Track(work);
 			}
-			return redelivery ? StartCommandResult.RedeliverIntent : StartCommandResult.NotSticky;
+			return StartCommandResult.NotSticky;
 		}
 
 		public override IBinder OnBind(Intent intent) => null;

@@ -6,14 +6,10 @@ namespace Android.Content.Res
 {
 	public class ColorStateList : Java.Lang.Object
 	{
-		ColorStateList(Color color)
+		ColorStateList()
 		{
-			DefaultColor = color.ToArgb();
 		}
 
-		public static ColorStateList ValueOf(Color color) => new ColorStateList(color);
-
-		/// <summary>The colour as ARGB.</summary>
-		public int DefaultColor { get; }
+		public static ColorStateList ValueOf(Color color) => new ColorStateList();
 	}
 }

@@ -21,7 +21,6 @@ namespace Android.Content
 
 		public string PackageName { get; }
 		public string ClassName { get; }
-		public string ShortClassName => ClassName;
 
 		/// <summary>The managed class named, when it is known.</summary>
 		internal Type Type { get; }

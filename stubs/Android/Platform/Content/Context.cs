@@ -65,13 +65,6 @@ namespace Android.Content
 
 	public class ContextWrapper : Context
 	{
-		readonly Context baseContext;
-
-		public ContextWrapper(Context @base)
-		{
-			baseContext = @base;
-		}
-
 		protected ContextWrapper()
 		{
 		}
@@ -79,8 +72,6 @@ namespace Android.Content
 		protected ContextWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
-
-		public Context BaseContext => baseContext;
 	}
 
 	public enum FileCreationMode

@@ -11,10 +11,6 @@ namespace Android.Views
 		{
 		}
 
-		public ContextThemeWrapper(Context @base, int themeResId) : base(@base)
-		{
-		}
-
 		protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}

@@ -23,14 +23,15 @@ namespace Android.Content.Res
 		{
 		}
 
-		public DisplayMetrics DisplayMetrics => new DisplayMetrics
+		public DisplayMetrics DisplayMetrics
 		{
-			WidthPixels = Device.ScreenWidth,
-			HeightPixels = Device.ScreenHeight,
-			Density = Device.Density,
-			ScaledDensity = Device.Density,
-			DensityDpi = (int)(Device.Density * 160),
-		};
+			get
+			{
+				var metrics = new DisplayMetrics();
+				metrics.SetToDevice();
+				return metrics;
+			}
+		}
 
 		/// <summary>The id the app's Resource class gives `name` of `defType` ("drawable", "mipmap"...);
 		/// 0 when there is none.</summary>
@@ -53,16 +54,19 @@ namespace Android.Content.Res
 			return file ?? throw new NotFoundException("Resource file of " + type + "/" + name + " not found in " + dir);
 		}
 
+		/// <summary>The app's generated Resource class; null without an app.</summary>
+		static Type AppResourceClass() => Device.AppAssembly?.GetTypes().FirstOrDefault(t => t.Name == "Resource" && !t.IsNested);
+
 		static Type ResourceClass(string type)
 		{
-			var resource = Device.AppAssembly?.GetTypes().FirstOrDefault(t => t.Name == "Resource" && !t.IsNested);
+			var resource = AppResourceClass();
 			var nestedName = char.ToUpperInvariant(type[0]) + type.Substring(1);
 			return resource?.GetNestedType(nestedName, BindingFlags.Public);
 		}
 
 		static (string Type, string Name) Find(int resid)
 		{
-			var resource = Device.AppAssembly?.GetTypes().FirstOrDefault(t => t.Name == "Resource" && !t.IsNested);
+			var resource = AppResourceClass();
 			if (resource != null)
 				foreach (var nested in resource.GetNestedTypes(BindingFlags.Public))
 					foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -92,21 +96,5 @@ namespace Android.Content.Res
 
 		/// <summary>The asset's full path on the host (for Typeface.CreateFromAsset).</summary>
 		internal static string FullPath(string fileName) => Path.Combine(Root, fileName);
-
-		public Stream Open(string fileName)
-		{
-			var path = FullPath(fileName);
-			if (!File.Exists(path))
-				throw new Java.IO.FileNotFoundException(fileName);
-			return File.OpenRead(path);
-		}
-
-		public string[] List(string path)
-		{
-			var dir = Path.Combine(Root, path);
-			return Directory.Exists(dir)
-				? Directory.EnumerateFileSystemEntries(dir).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray()
-				: new string[0];
-		}
 	}
 }

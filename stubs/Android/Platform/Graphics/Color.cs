@@ -82,38 +82,7 @@ namespace Android.Graphics
 			["yellow"] = unchecked((int)0xFFFFFF00),
 			["cyan"] = unchecked((int)0xFF00FFFF),
 			["magenta"] = unchecked((int)0xFFFF00FF),
-			["aqua"] = unchecked((int)0xFF00FFFF),
-			["fuchsia"] = unchecked((int)0xFFFF00FF),
-			["darkgrey"] = unchecked((int)0xFF444444),
-			["grey"] = unchecked((int)0xFF888888),
-			["lightgrey"] = unchecked((int)0xFFCCCCCC),
-			["lime"] = unchecked((int)0xFF00FF00),
-			["maroon"] = unchecked((int)0xFF800000),
-			["navy"] = unchecked((int)0xFF000080),
-			["olive"] = unchecked((int)0xFF808000),
-			["purple"] = unchecked((int)0xFF800080),
-			["silver"] = unchecked((int)0xFFC0C0C0),
-			["teal"] = unchecked((int)0xFF008080),
 		};
-
-		/// <summary>Java's Color.parseColor: #RRGGBB, #AARRGGBB or a colour name; anything else throws.</summary>
-		public static Color ParseColor(string colorString)
-		{
-			if (colorString != null && colorString.Length > 0 && colorString[0] == '#')
-			{
-				if ((colorString.Length == 7 || colorString.Length == 9)
-					&& long.TryParse(colorString.Substring(1), System.Globalization.NumberStyles.HexNumber, null, out long value))
-				{
-					if (colorString.Length == 7)
-						value |= 0xFF000000L;
-					return new Color(unchecked((int)value));
-				}
-				throw new Java.Lang.IllegalArgumentException("Unknown color");
-			}
-			if (colorString != null && names.TryGetValue(colorString, out int named))
-				return new Color(named);
-			throw new Java.Lang.IllegalArgumentException("Unknown color");
-		}
 
 		public static Color Transparent => new Color(0);
 		public static Color Black => new Color(names["black"]);

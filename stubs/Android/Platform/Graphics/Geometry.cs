@@ -1,4 +1,4 @@
-// Stand-in for Android.Graphics.Rect, RectF and Point of Mono.Android.
+// Stand-in for Android.Graphics.Rect and RectF of Mono.Android.
 namespace Android.Graphics
 {
 	public sealed class Rect : Java.Lang.Object
@@ -78,22 +78,5 @@ namespace Android.Graphics
 		}
 
 		public override string ToString() => "RectF(" + Left + ", " + Top + ", " + Right + ", " + Bottom + ")";
-	}
-
-	public class Point : Java.Lang.Object
-	{
-		public Point()
-		{
-		}
-
-		public Point(int x, int y)
-		{
-			X = x;
-			Y = y;
-		}
-
-		public int X { get; set; }
-
-		public int Y { get; set; }
 	}
 }

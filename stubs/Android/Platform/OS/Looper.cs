@@ -38,8 +38,6 @@ namespace Android.OS
 
 		public bool IsCurrentThread => System.Threading.Thread.CurrentThread == thread;
 
-		internal System.Threading.Thread ManagedThread => thread;
-
 		/// <summary>Milliseconds since the looper started (the clock of due times).</summary>
 		internal long Now => clock.ElapsedMilliseconds;
 
@@ -129,13 +127,7 @@ namespace Android.OS
 
 			public override void Post(SendOrPostCallback d, object state) => looper.Enqueue(() => d(state), 0);
 
-			public override void Send(SendOrPostCallback d, object state)
-			{
-				if (looper.IsCurrentThread)
-					d(state);
-				else
-					StandIn.Device.Run(() => d(state));
-			}
+			public override void Send(SendOrPostCallback d, object state) => StandIn.Device.Run(() => d(state));
 
 			public override SynchronizationContext CreateCopy() => this;
 		}

@@ -76,14 +76,6 @@ namespace Android.Text
 
 		public SpanTypes GetSpanFlags(Java.Lang.Object tag) => spans.Find(s => ReferenceEquals(s.What, tag))?.Flags ?? 0;
 
-		/// <summary>The spans of type T that overlap [start, end).</summary>
-		internal IEnumerable<T> SpansOf<T>(int start, int end) where T : Java.Lang.Object
-		{
-			foreach (var s in spans.ToArray())
-				if (s.What is T t && s.Start < end && s.End > start)
-					yield return t;
-		}
-
 		internal void CopySpansFrom(ICharSequence source)
 		{
 			if (source is SpannableStringInternal other)

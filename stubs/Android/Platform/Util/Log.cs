@@ -16,7 +16,6 @@ namespace Android.Util
 			return msg?.Length ?? 0;
 		}
 
-		public static int Verbose(string tag, string msg) => Write('V', tag, msg);
 		public static int Debug(string tag, string msg) => Write('D', tag, msg);
 		public static int Info(string tag, string msg) => Write('I', tag, msg);
 		public static int Warn(string tag, string msg) => Write('W', tag, msg);

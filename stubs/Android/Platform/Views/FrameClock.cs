@@ -1,14 +1,12 @@
 // Part of the view stand-ins of Mono.Android: runs a timed animation on the main thread, one step
 // per frame (16 ms) through the main looper, from its start delay to the end of its duration.
 using System;
-using System.Diagnostics;
 
 namespace Android.Views
 {
 	internal sealed class FrameClock
 	{
 		const long FrameMillis = 16;
-		static readonly Stopwatch clock = Stopwatch.StartNew();
 
 		readonly long delay;
 		readonly long duration;
@@ -31,15 +29,9 @@ namespace Android.Views
 			tick = Tick;
 		}
 
-		public static long Now => clock.ElapsedMilliseconds;
+		static long Now => Android.OS.Looper.MainLooper.Now;
 
-		public bool IsRunning => !cancelled && (!started || startAt >= 0);
-
-		public void Start()
-		{
-			startAt = Now + delay;
-			MainThread.Handler.PostDelayed(tick, delay);
-		}
+		public void Start() => MainThread.Handler.PostDelayed(tick, delay);
 
 		public void Cancel()
 		{

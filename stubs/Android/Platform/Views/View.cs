@@ -170,9 +170,13 @@ namespace Android.Views
 				states.Add(StateSelected);
 			if (IsFocused)
 				states.Add(StateFocused);
-			if (this is Android.Widget.CompoundButton cb && cb.Checked)
-				states.Add(StateChecked);
+			AddDrawableStates(states);
 			return states.ToArray();
+		}
+
+		/// <summary>Adds the states of a subclass (checked...) after the view's own.</summary>
+		internal virtual void AddDrawableStates(System.Collections.Generic.List<int> states)
+		{
 		}
 
 		public void RefreshDrawableState() => background?.SetState(GetDrawableState());
@@ -216,7 +220,7 @@ namespace Android.Views
 			set
 			{
 				background = value;
-				background?.SetState(GetDrawableState());
+				RefreshDrawableState();
 				RequestLayout();
 			}
 		}
@@ -230,11 +234,6 @@ namespace Android.Views
 				cd.Color = color;
 			else
 				Background = new ColorDrawable(color);
-		}
-
-		public void SetBackgroundResource(int resid)
-		{
-			Background = resid == 0 ? null : new BitmapDrawable(Resources, BitmapFactory.DecodeResource(Resources, resid));
 		}
 
 		public int PaddingLeft { get; private set; }
@@ -838,17 +837,16 @@ namespace Android.Views
 
 		public void StartAnimation(Android.Views.Animations.Animation animation)
 		{
-			Animation?.Detach();
-			animation.StartTime = Android.Views.Animations.Animation.StartOnFirstFrame;
+			Animation?.Cancel();
+			animation.Run();
 			Animation = animation;
-			animation.Run(this);
 		}
 
 		public void ClearAnimation()
 		{
 			var a = Animation;
 			Animation = null;
-			a?.Detach();
+			a?.Cancel();
 		}
 
 		// ---- threading ----

@@ -219,13 +219,6 @@ namespace Android.Views
 			return MeasureSpec.MakeMeasureSpec(resultSize, resultMode);
 		}
 
-		protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)
-		{
-			var lp = child.LayoutParameters;
-			child.Measure(GetChildMeasureSpec(parentWidthMeasureSpec, PaddingLeft + PaddingRight, lp.Width),
-				GetChildMeasureSpec(parentHeightMeasureSpec, PaddingTop + PaddingBottom, lp.Height));
-		}
-
 		protected virtual void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed)
 		{
 			var lp = child.LayoutParameters;

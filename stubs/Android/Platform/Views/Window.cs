@@ -136,23 +136,6 @@ namespace Android.Views
 		{
 		}
 
-		public void GetMetrics(Android.Util.DisplayMetrics outMetrics)
-		{
-			outMetrics.WidthPixels = StandIn.Device.ScreenWidth;
-			outMetrics.HeightPixels = StandIn.Device.ScreenHeight;
-			outMetrics.Density = StandIn.Device.Density;
-			outMetrics.ScaledDensity = StandIn.Device.Density;
-			outMetrics.DensityDpi = (int)(StandIn.Device.Density * 160);
-		}
-
-		public void GetSize(Android.Graphics.Point outSize)
-		{
-			outSize.X = StandIn.Device.ScreenWidth;
-			outSize.Y = StandIn.Device.ScreenHeight;
-		}
-
-		public int Width => StandIn.Device.ScreenWidth;
-
-		public int Height => StandIn.Device.ScreenHeight;
+		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) => outMetrics.SetToDevice();
 	}
 }

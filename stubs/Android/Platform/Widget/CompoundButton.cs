@@ -92,6 +92,13 @@ namespace Android.Widget
 
 		public virtual void Toggle() => Checked = !isChecked;
 
+		internal override void AddDrawableStates(System.Collections.Generic.List<int> states)
+		{
+			base.AddDrawableStates(states);
+			if (Checked)
+				states.Add(StateChecked);
+		}
+
 		/// <summary>Toggles, then calls the click listener, as Android does.</summary>
 		public override bool PerformClick()
 		{

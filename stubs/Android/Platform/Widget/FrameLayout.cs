@@ -136,6 +136,16 @@ namespace Android.Widget
 	/// <summary>Android's placement of a box of a given size in a span by gravity and margins.</summary>
 	internal static class GravityPlacement
 	{
+		/// <summary>Left and Top where the gravity gives no horizontal or vertical part, as Android's setGravity does.</summary>
+		public static GravityFlags WithDefaults(GravityFlags gravity)
+		{
+			if (((int)gravity & (int)GravityFlags.HorizontalGravityMask) == 0)
+				gravity |= GravityFlags.Left;
+			if (((int)gravity & (int)GravityFlags.VerticalGravityMask) == 0)
+				gravity |= GravityFlags.Top;
+			return gravity;
+		}
+
 		public static int HorizontalOffset(GravityFlags gravity, int start, int end, int size, int startMargin, int endMargin)
 		{
 			switch ((int)gravity & (int)GravityFlags.HorizontalGravityMask)

@@ -34,10 +34,6 @@ namespace Android.Widget
 
 		public virtual void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(Resources, bm));
 
-		/// <summary>Decodes the app's drawable of that id (0 clears the image).</summary>
-		public virtual void SetImageResource(int resId)
-			=> SetImageDrawable(resId == 0 ? null : new BitmapDrawable(Resources, BitmapFactory.DecodeResource(Resources, resId)));
-
 		public void SetScaleType(ScaleType scaleType)
 		{
 			this.scaleType = scaleType ?? throw new ArgumentNullException(nameof(scaleType));

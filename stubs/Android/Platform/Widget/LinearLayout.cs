@@ -39,11 +39,7 @@ namespace Android.Widget
 
 		public void SetGravity(GravityFlags gravity)
 		{
-			if (((int)gravity & (int)GravityFlags.HorizontalGravityMask) == 0)
-				gravity |= GravityFlags.Left;
-			if (((int)gravity & (int)GravityFlags.VerticalGravityMask) == 0)
-				gravity |= GravityFlags.Top;
-			this.gravity = gravity;
+			this.gravity = GravityPlacement.WithDefaults(gravity);
 			RequestLayout();
 		}
 
@@ -221,13 +217,7 @@ namespace Android.Widget
 			int width = r - l, height = b - t;
 			if (Vertical)
 			{
-				int childTop;
-				switch ((int)gravity & (int)GravityFlags.VerticalGravityMask)
-				{
-					case (int)GravityFlags.Bottom: childTop = PaddingTop + height - PaddingTop - PaddingBottom - totalLength; break;
-					case (int)GravityFlags.CenterVertical: childTop = PaddingTop + (height - PaddingTop - PaddingBottom - totalLength) / 2; break;
-					default: childTop = PaddingTop; break;
-				}
+				int childTop = GravityPlacement.VerticalOffset(gravity, PaddingTop, height - PaddingBottom, totalLength, 0, 0);
 				foreach (var child in Children)
 				{
 					if (child.Visibility == ViewStates.Gone)
@@ -242,13 +232,7 @@ namespace Android.Widget
 			}
 			else
 			{
-				int childLeft;
-				switch ((int)gravity & (int)GravityFlags.HorizontalGravityMask)
-				{
-					case (int)GravityFlags.Right: childLeft = PaddingLeft + width - PaddingLeft - PaddingRight - totalLength; break;
-					case (int)GravityFlags.CenterHorizontal: childLeft = PaddingLeft + (width - PaddingLeft - PaddingRight - totalLength) / 2; break;
-					default: childLeft = PaddingLeft; break;
-				}
+				int childLeft = GravityPlacement.HorizontalOffset(gravity, PaddingLeft, width - PaddingRight, totalLength, 0, 0);
 				foreach (var child in Children)
 				{
 					if (child.Visibility == ViewStates.Gone)

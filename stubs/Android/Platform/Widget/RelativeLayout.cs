@@ -94,12 +94,11 @@ namespace Android.Widget
 		{
 			var all = Children.ToList();
 			var result = new List<View>();
-			var state = new Dictionary<View, int>();
+			var visited = new HashSet<View>();
 			void Visit(View v)
 			{
-				if (state.TryGetValue(v, out int s))
+				if (!visited.Add(v))
 					return;
-				state[v] = 1;
 				var lp = (LayoutParams)v.LayoutParameters;
 				foreach (var rule in AnchorRules)
 				{
@@ -107,10 +106,9 @@ namespace Android.Widget
 					if (id == 0 || id == True)
 						continue;
 					var anchor = all.FirstOrDefault(c => c.Id == id && c != v);
-					if (anchor != null && !state.ContainsKey(anchor))
+					if (anchor != null)
 						Visit(anchor);
 				}
-				state[v] = 2;
 				result.Add(v);
 			}
 			foreach (var v in all)

@@ -15,13 +15,13 @@ namespace Android.Widget
 		public ScrollView(Context context)
 			: base(context)
 		{
-			axis = new ScrollAxis(this, true);
+			axis = new ScrollAxis(this, true, base.ScrollTo);
 		}
 
 		protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer)
 			: base(javaReference, transfer)
 		{
-			axis = new ScrollAxis(this, true);
+			axis = new ScrollAxis(this, true, base.ScrollTo);
 		}
 
 		public bool FillViewport { get; set; }
@@ -35,8 +35,6 @@ namespace Android.Widget
 		public void SmoothScrollTo(int x, int y) => axis.SmoothScrollTo(x, y, SmoothScrollingEnabled);
 
 		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
-
-		internal void BaseScrollTo(int x, int y) => base.ScrollTo(x, y);
 
 		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
 		{
@@ -52,13 +50,13 @@ namespace Android.Widget
 		public HorizontalScrollView(Context context)
 			: base(context)
 		{
-			axis = new ScrollAxis(this, false);
+			axis = new ScrollAxis(this, false, base.ScrollTo);
 		}
 
 		protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer)
 			: base(javaReference, transfer)
 		{
-			axis = new ScrollAxis(this, false);
+			axis = new ScrollAxis(this, false, base.ScrollTo);
 		}
 
 		public bool FillViewport { get; set; }
@@ -73,8 +71,6 @@ namespace Android.Widget
 
 		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
 
-		internal void BaseScrollTo(int x, int y) => base.ScrollTo(x, y);
-
 		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
 		{
 			base.OnLayout(changed, left, top, right, bottom);
@@ -88,12 +84,15 @@ namespace Android.Widget
 		const long SmoothScrollMillis = 250;
 		readonly FrameLayout view;
 		readonly bool vertical;
+		readonly Action<int, int> baseScrollTo;
 		FrameClock smooth;
 
-		public ScrollAxis(FrameLayout view, bool vertical)
+		/// <summary>baseScrollTo is the view's base.ScrollTo, which moves it without clamping.</summary>
+		public ScrollAxis(FrameLayout view, bool vertical, Action<int, int> baseScrollTo)
 		{
 			this.view = view;
 			this.vertical = vertical;
+			this.baseScrollTo = baseScrollTo;
 		}
 
 		/// <summary>The child gets an unbounded size along the axis (or at least the frame's, to fill the viewport).</summary>
@@ -139,9 +138,9 @@ namespace Android.Widget
 			if (view.ChildCount == 0)
 				return;
 			if (vertical)
-				Base(view.ScrollX, Math.Clamp(y, 0, MaxScroll));
+				baseScrollTo(view.ScrollX, Math.Clamp(y, 0, MaxScroll));
 			else
-				Base(Math.Clamp(x, 0, MaxScroll), view.ScrollY);
+				baseScrollTo(Math.Clamp(x, 0, MaxScroll), view.ScrollY);
 		}
 
 		public void SmoothScrollTo(int x, int y, bool enabled)
@@ -172,17 +171,9 @@ namespace Android.Widget
 		public void Reclamp()
 		{
 			if (vertical)
-				Base(view.ScrollX, Math.Clamp(view.ScrollY, 0, MaxScroll));
+				baseScrollTo(view.ScrollX, Math.Clamp(view.ScrollY, 0, MaxScroll));
 			else
-				Base(Math.Clamp(view.ScrollX, 0, MaxScroll), view.ScrollY);
-		}
-
-		void Base(int x, int y)
-		{
-			if (view is ScrollView sv)
-				sv.BaseScrollTo(x, y);
-			else
-				((HorizontalScrollView)view).BaseScrollTo(x, y);
+				baseScrollTo(Math.Clamp(view.ScrollX, 0, MaxScroll), view.ScrollY);
 		}
 	}
 }

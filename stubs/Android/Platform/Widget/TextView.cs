@@ -199,22 +199,6 @@ namespace Android.Widget
 			}
 		}
 
-		/// <summary>The size in the unit (sp and dp scale by the device's density).</summary>
-		public void SetTextSize(Android.Util.ComplexUnitType unit, float size)
-		{
-			float density = StandIn.Device.Density, xdpi = StandIn.Device.Density * 160;
-			switch (unit)
-			{
-				case Android.Util.ComplexUnitType.Px: textSizePx = size; break;
-				case Android.Util.ComplexUnitType.Dip:
-				case Android.Util.ComplexUnitType.Sp: textSizePx = size * density; break;
-				case Android.Util.ComplexUnitType.Pt: textSizePx = size * xdpi / 72; break;
-				case Android.Util.ComplexUnitType.In: textSizePx = size * xdpi; break;
-				default: textSizePx = size * xdpi / 25.4f; break;
-			}
-			RequestLayout();
-		}
-
 		public Typeface Typeface
 		{
 			get => typeface;
@@ -230,14 +214,7 @@ namespace Android.Widget
 		public GravityFlags Gravity
 		{
 			get => gravity;
-			set
-			{
-				if (((int)value & (int)GravityFlags.HorizontalGravityMask) == 0)
-					value |= GravityFlags.Left;
-				if (((int)value & (int)GravityFlags.VerticalGravityMask) == 0)
-					value |= GravityFlags.Top;
-				gravity = value;
-			}
+			set => gravity = GravityPlacement.WithDefaults(value);
 		}
 
 		public PaintFlags PaintFlags { get; set; } = PaintFlags.AntiAlias;
@@ -307,18 +284,23 @@ namespace Android.Widget
 			RequestLayout();
 		}
 
-		public int LineHeight => (int)System.Math.Round(FontSpacing() * lineSpacingMultiplier + lineSpacingExtra);
+		public int LineHeight
+		{
+			get
+			{
+				using (var font = Font())
+					return LineHeightOf(font);
+			}
+		}
 
 		// ---- measuring ----
 
-		float FontSpacing()
-		{
-			using (var font = new SKFont(typeface.Native, textSizePx))
-				return font.Spacing;
-		}
+		SKFont Font() => new SKFont(typeface.Native, textSizePx);
+
+		int LineHeightOf(SKFont font) => (int)System.Math.Round(font.Spacing * lineSpacingMultiplier + lineSpacingExtra);
 
 		/// <summary>The width of each paragraph of what is shown (the text, or the hint when empty).</summary>
-		float[] ParagraphWidths()
+		float[] ParagraphWidths(SKFont font)
 		{
 			var shown = text.ToString();
 			if (shown.Length == 0 && hint != null)
@@ -327,9 +309,8 @@ namespace Android.Widget
 				shown = shown.ToUpperInvariant();
 			var paragraphs = shown.Split('\n');
 			var widths = new float[paragraphs.Length];
-			using (var font = new SKFont(typeface.Native, textSizePx))
-				for (int i = 0; i < paragraphs.Length; i++)
-					widths[i] = font.MeasureText(paragraphs[i]);
+			for (int i = 0; i < paragraphs.Length; i++)
+				widths[i] = font.MeasureText(paragraphs[i]);
 			return widths;
 		}
 
@@ -337,7 +318,8 @@ namespace Android.Widget
 		/// paragraphs need at that width, within the min and max lines.</summary>
 		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
 		{
-			var widths = ParagraphWidths();
+			using var font = Font();
+			var widths = ParagraphWidths(font);
 			float widest = 0;
 			foreach (var w in widths)
 				widest = System.Math.Max(widest, w);
@@ -353,7 +335,7 @@ namespace Android.Widget
 				foreach (var w in widths)
 					lines += System.Math.Max(1, (int)System.Math.Ceiling(w / available));
 			lines = System.Math.Min(System.Math.Max(lines, minLines), maxLines);
-			int height = System.Math.Max(lines * LineHeight + padV, SuggestedMinimumHeight);
+			int height = System.Math.Max(lines * LineHeightOf(font) + padV, SuggestedMinimumHeight);
 			SetMeasuredDimension(width, ResolveSize(height, heightMeasureSpec));
 		}
 	}

@@ -1,29 +1,20 @@
-// Stand-in for Com.Mapbox.Mapboxsdk.Mapbox of the Mapbox Maps SDK: the SDK's entry point, which keeps
-// the application context and the access token the maps load with.
+// Stand-in for Com.Mapbox.Mapboxsdk.Mapbox of the Mapbox Maps SDK: the SDK's entry point. Nothing
+// here reads the application context or the access token, so neither is kept.
 namespace Com.Mapbox.Mapboxsdk
 {
 	public sealed class Mapbox : global::Java.Lang.Object
 	{
 		static Mapbox instance;
 
-		readonly global::Android.Content.Context context;
-		string accessToken;
-
-		Mapbox(global::Android.Content.Context context, string accessToken)
+		Mapbox()
 		{
-			this.context = context;
-			this.accessToken = accessToken;
 		}
 
 		public static Mapbox GetInstance(global::Android.Content.Context context, string accessToken)
 		{
 			if (instance == null)
-				instance = new Mapbox(context, accessToken);
-			else
-				instance.accessToken = accessToken;
+				instance = new Mapbox();
 			return instance;
 		}
-
-		public static string AccessToken => instance?.accessToken;
 	}
 }

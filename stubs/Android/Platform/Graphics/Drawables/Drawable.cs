@@ -332,12 +332,9 @@ namespace Android.Graphics.Drawables
 			: base(content == null ? new Drawable[0] : new[] { content })
 		{
 			Color = color ?? throw new ArgumentNullException(nameof(color));
-			Mask = mask;
 		}
 
 		internal ColorStateList Color { get; private set; }
-
-		internal Drawable Mask { get; }
 
 		public void SetColor(ColorStateList color) => Color = color;
 

@@ -9,7 +9,6 @@ namespace Android.Views.Animations
 	public abstract class Animation : Java.Lang.Object
 	{
 		public const int Infinite = -1;
-		public const int StartOnFirstFrame = -1;
 
 		IAnimationListener listener;
 		FrameClock clock;
@@ -41,8 +40,6 @@ namespace Android.Views.Animations
 
 		public virtual bool FillAfter { get; set; }
 
-		public virtual long StartTime { get; set; } = StartOnFirstFrame;
-
 		public bool HasStarted { get; private set; }
 
 		public bool HasEnded { get; private set; }
@@ -70,9 +67,7 @@ namespace Android.Views.Animations
 			}
 		}
 
-		internal void Detach() => Cancel();
-
-		internal void Run(View view)
+		internal void Run()
 		{
 			Reset();
 			Cycle(StartOffset);
@@ -109,32 +104,9 @@ namespace Android.Views.Animations
 
 	public class RotateAnimation : Animation
 	{
-		public RotateAnimation(float fromDegrees, float toDegrees)
-			: this(fromDegrees, toDegrees, Dimension.Absolute, 0, Dimension.Absolute, 0)
-		{
-		}
-
-		public RotateAnimation(float fromDegrees, float toDegrees, float pivotX, float pivotY)
-			: this(fromDegrees, toDegrees, Dimension.Absolute, pivotX, Dimension.Absolute, pivotY)
-		{
-		}
-
 		public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
 		{
-			FromDegrees = fromDegrees;
-			ToDegrees = toDegrees;
-			PivotXType = pivotXType;
-			PivotXValue = pivotXValue;
-			PivotYType = pivotYType;
-			PivotYValue = pivotYValue;
 		}
-
-		internal float FromDegrees { get; }
-		internal float ToDegrees { get; }
-		internal Dimension PivotXType { get; }
-		internal float PivotXValue { get; }
-		internal Dimension PivotYType { get; }
-		internal float PivotYValue { get; }
 	}
 
 	public enum Dimension

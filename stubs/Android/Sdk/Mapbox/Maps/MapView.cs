@@ -34,7 +34,6 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 		public MapView(global::Android.Content.Context context, MapboxMapOptions options)
 			: base(context)
 		{
-			Options = options;
 			CompassOrnament = AddOrnament(new Ornament(context, "com.mapbox.mapboxsdk.maps.widgets.CompassView", "compassView"), GravityFlags.Top | GravityFlags.Right);
 			CompassOrnament.Visibility = ViewStates.Invisible;
 			LogoOrnament = AddOrnament(new Ornament(context, "android.widget.ImageView", "logoView"), GravityFlags.Bottom | GravityFlags.Left);
@@ -46,8 +45,6 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 			: base(javaReference, transfer)
 		{
 		}
-
-		internal MapboxMapOptions Options { get; }
 
 		internal View CompassOrnament { get; }
 

@@ -9,8 +9,6 @@ namespace Square.OkIO
 		int start;
 		int end;
 
-		internal long Size => end - start;
-
 		/// <summary>
 		/// Reads up to count bytes from the stream into the buffer; 0 at the end of the stream.
 		/// </summary>

@@ -11,8 +11,6 @@ namespace Android.Support.V4.Content
 {
 	public class FileProvider : Java.Lang.Object
 	{
-		static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
-
 		public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
 		{
 			var path = Path.GetFullPath(file.AbsolutePath);
@@ -40,13 +38,11 @@ namespace Android.Support.V4.Content
 		/// </summary>
 		static (string name, string root)[] Roots(Context context, string authority)
 		{
-			var manifestPath = StandIn.Device.ManifestPath;
-			var provider = File.Exists(manifestPath)
-				? XDocument.Load(manifestPath).Descendants("provider").FirstOrDefault(p => ((string)p.Attribute(AndroidNs + "authorities") ?? "").Split(';').Contains(authority))
-				: null;
+			var androidNs = StandIn.Device.AndroidNs;
+			var provider = StandIn.Device.Manifest?.Descendants("provider").FirstOrDefault(p => ((string)p.Attribute(androidNs + "authorities") ?? "").Split(';').Contains(authority));
 			var resource = (string)provider?.Elements("meta-data")
-				.FirstOrDefault(m => (string)m.Attribute(AndroidNs + "name") == "android.support.FILE_PROVIDER_PATHS")
-				?.Attribute(AndroidNs + "resource");
+				.FirstOrDefault(m => (string)m.Attribute(androidNs + "name") == "android.support.FILE_PROVIDER_PATHS")
+				?.Attribute(androidNs + "resource");
 			if (resource == null || !resource.StartsWith("@xml/"))
 				throw new Java.Lang.IllegalArgumentException("Couldn't find meta-data for provider with authority " + authority);
 			var xml = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "xml", resource.Substring(5) + ".xml"));

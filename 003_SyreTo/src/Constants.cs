@@ -16,6 +16,6 @@ namespace SyreTo
 		/// <summary>
 		/// The height of the navigation bar, which content below it keeps clear of.
 		/// </summary>
-		public static int NavBarMargin => dp(56);
+		public static int NavBarMargin => dp(WelbeBex.Xplat.UI.Droid.XNavigationController.BarHeight);
 	}
 }

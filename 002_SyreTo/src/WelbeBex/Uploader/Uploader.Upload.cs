@@ -15,6 +15,14 @@ namespace WelbeBex.Uploader
 		const int UploadBufferSize = 64 * 1024;
 
 		/// <summary>
+		/// The client every upload goes through, made on first use: its sockets have the
+		/// UploadBufferSize send buffer, and it holds nothing of any one upload.
+		/// </summary>
+		static readonly Lazy<OkHttpClient> UploadClient = new Lazy<OkHttpClient>(() => new OkHttpClient.Builder()
+			.SocketFactory(new RestrictedSocketFactory(UploadBufferSize))
+			.Build());
+
+		/// <summary>
 		/// Starts sending the task's cached file to its URL (its HTTP method and content type)
 		/// and returns the operation that reports on it: InProgress as the bytes go out, then
 		/// Complete with the status code and response text on a 2xx answer, Failed on any other
@@ -52,19 +60,12 @@ namespace WelbeBex.Uploader
 			builder = task.HTTPMethod == HTTPUploadMethod.POST ? builder.Post(body) : builder.Put(body);
 			var request = builder.Build();
 
-			var client = new OkHttpClient.Builder()
-				.SocketFactory(new RestrictedSocketFactory(UploadBufferSize))
-				.Build();
-			var call = client.NewCall(request);
+			var call = UploadClient.Value.NewCall(request);
 			operation.NativeTask = call;
 
 			lock (uploadPadlock)
 			{
 				PendingOperations.Add(operation);
-			}
-			lock (padlock)
-			{
-				isUploading = true;
 			}
 
 			Logger.Debug($"Upload: {request} ({totalBytes} bytes of {task.ContentType}) for {task.Identifier}");
@@ -78,10 +79,6 @@ namespace WelbeBex.Uploader
 			lock (uploadPadlock)
 			{
 				PendingOperations.Remove(operation);
-				lock (padlock)
-				{
-					isUploading = PendingOperations.Count > 0;
-				}
 			}
 			Logger.Debug($"Upload: {operation.Identifier} ended {status} {statusCode} {responseText}");
 			operation.PostProgress(status, bytesSent, totalBytes, operation.Identifier, statusCode, responseText, error);

@@ -31,8 +31,7 @@ namespace WelbeBex.Xplat
 		/// </summary>
 		public bool? GetBool(string key, bool defaultValue)
 		{
-			var preferences = Preferences;
-			return preferences.Contains(key) ? preferences.GetBoolean(key, defaultValue) : defaultValue;
+			return Preferences.GetBoolean(key, defaultValue);
 		}
 
 		/// <summary>

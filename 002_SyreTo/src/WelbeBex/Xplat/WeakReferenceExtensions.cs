@@ -9,9 +9,7 @@ namespace WelbeBex.Xplat
 		/// </summary>
 		public static T Get<T>(this WeakReference<T> weak) where T : class
 		{
-			T target = null;
-			weak?.TryGetTarget(out target);
-			return target;
+			return WelbeBex.Uploader.Extensions.Get(weak);
 		}
 	}
 }

@@ -15,7 +15,6 @@ namespace WelbeBex.Xplat.UI.Droid
 		FrameLayout contentRoot;
 		XViewController contentController;
 		bool isResumed;
-		bool appearancePending;
 
 		/// <summary>
 		/// Raised on the back key; the activity's own handling (finishing it) runs only when no
@@ -59,21 +58,15 @@ namespace WelbeBex.Xplat.UI.Droid
 			{
 				controller.DidAppear(false);
 			}
-			else
-			{
-				appearancePending = true;
-			}
 		}
 
 		protected override void OnResume()
 		{
 			base.OnResume();
 			isResumed = true;
-			if (appearancePending)
-			{
-				appearancePending = false;
-				contentController?.DidAppear(false);
-			}
+			// Only a controller still appearing (set as content before the activity resumed) is
+			// told it has appeared; DidAppear does nothing to any other.
+			contentController?.DidAppear(false);
 		}
 
 		protected override void OnPause()

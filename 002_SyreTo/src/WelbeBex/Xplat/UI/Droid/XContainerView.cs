@@ -51,9 +51,7 @@ namespace WelbeBex.Xplat.UI.Droid
 		/// </summary>
 		public void AddView(View child, int width, int height, Action<FrameLayout.LayoutParams> configure)
 		{
-			var layoutParams = new FrameLayout.LayoutParams(width, height);
-			configure?.Invoke(layoutParams);
-			AddView(child, layoutParams);
+			WelbeBex.Xplat.UI.DroidExtensions.AddView(this, child, width, height, configure);
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace WelbeBex.Xplat.UI.Droid
 		/// <summary>
 		/// The bar's height in dp.
 		/// </summary>
-		const int BarHeight = 56;
+		internal const int BarHeight = 56;
 
 		readonly List<XViewController> controllers = new List<XViewController>();
 		NavigationBarConfiguration configuration = new NavigationBarConfiguration();

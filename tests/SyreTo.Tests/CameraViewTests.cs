@@ -111,9 +111,7 @@ namespace SyreTo.Tests
 
 		static void WaitFor(Func<bool> condition)
 		{
-			var until = DateTime.UtcNow.AddSeconds(15);
-			while (!condition() && DateTime.UtcNow < until)
-				Thread.Sleep(20);
+			JobTests.Eventually(condition, "the condition did not come true");
 			Idle();
 			Assert.True(condition());
 		}
@@ -151,6 +149,9 @@ namespace SyreTo.Tests
 			Device.Run(() => camera.Stop());
 			Idle();
 			Assert.False(camera.IsStarted);
+			Assert.Equal(new[] { "closed" }, recorder.Take());
+			// Called from C#: the override, whose base call goes non-virtually to the Java method.
+			recorder.OnCameraClosed();
 			Assert.Equal(new[] { "closed" }, recorder.Take());
 
 			Start();
@@ -210,7 +211,8 @@ namespace SyreTo.Tests
 
 			Device.Run(() => camera.CaptureSnapshot());
 			Idle();
-			Assert.Equal(Text(camera.SnapshotSize), string.Join("x", SizeOf(recorder.Jpeg).Item1, SizeOf(recorder.Jpeg).Item2));
+			var (snapshotWidth, snapshotHeight) = SizeOf(recorder.Jpeg);
+			Assert.Equal(Text(camera.SnapshotSize), snapshotWidth + "x" + snapshotHeight);
 			Assert.Equal("1080x1920", Text(camera.PreviewSize));
 			Assert.Equal("1080x1080", Text(camera.CaptureSize));
 		}
@@ -225,7 +227,6 @@ namespace SyreTo.Tests
 			camera.VideoQuality = VideoQuality.Lowest;
 			camera.StartCapturingVideo(file);
 			Assert.True(camera.IsCapturingVideo);
-			Thread.Sleep(300);
 			Device.Run(() => camera.StopCapturingVideo());
 			Idle();
 			Assert.False(camera.IsCapturingVideo);
@@ -372,31 +373,6 @@ namespace SyreTo.Tests
 		}
 
 		// ---- runtime rules ----
-
-		class Counting : CameraListener
-		{
-			public int Closed;
-
-			public override void OnCameraClosed()
-			{
-				Closed++;
-				base.OnCameraClosed();
-			}
-		}
-
-		[Fact]
-		public void An_override_is_reached_once_through_its_connector_and_base_goes_to_the_Java_method()
-		{
-			Open();
-			var counting = new Counting();
-			camera.AddCameraListener(counting);
-			Device.Run(() => camera.Stop());
-			Idle();
-			Assert.Equal(1, counting.Closed);
-			// Called from C#: the override, whose base call goes non-virtually to the Java method.
-			counting.OnCameraClosed();
-			Assert.Equal(2, counting.Closed);
-		}
 
 		[Fact]
 		public void A_Java_object_without_a_managed_peer_is_wrapped_by_its_invoker()

@@ -153,14 +153,14 @@ namespace SyreTo.Tests
 		}
 
 		/// <summary>Reports hail (default size) without a photo and with a comment; the success alert stays open.</summary>
-		string ReportHail(string comment = "Golf balls")
+		void ReportHail()
 		{
 			Do("tap add_button_up", "tap add_event_hail", "wait 1", "tap NEXT", "allow", "tap SKIP");
-			Do("type Describe what = " + comment, "tap SUBMIT");
-			return Screen();
+			Do("type Describe what = Golf balls", "tap SUBMIT");
 		}
 
-		static void Eventually(Func<bool> condition, string what)
+		/// <summary>Waits up to 15 s for the condition; fails with <paramref name="what"/> if it does not come true.</summary>
+		internal static void Eventually(Func<bool> condition, string what)
 		{
 			var until = DateTime.UtcNow.AddSeconds(15);
 			while(!condition())
@@ -256,8 +256,8 @@ namespace SyreTo.Tests
 			Start();
 			Do("tap add_button_up");
 			Assert.Contains("What are you seeing?", Screen());
-			Do("tap add_button_up", "wait 1");
-			Assert.DoesNotContain("What are you seeing?", Screen());
+			Do("tap add_button_up");
+			Eventually(() => !Screen().Contains("What are you seeing?"), "the add menu did not close");
 		}
 
 		[Fact]

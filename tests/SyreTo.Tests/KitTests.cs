@@ -263,12 +263,8 @@ namespace SyreTo.Tests
 					context.Response.StatusCode = 204;
 					context.Response.Close();
 
-					var deadline = DateTime.UtcNow.AddSeconds(10);
 					// The class list is saved before the master list, so wait for both.
-					while ((Uploader.GetPendingUploadTasksOfType<PhotoUploadTask>().Any(t => t.Identifier == task.Identifier) || Uploader.RetrieveStreamForUploadTask(task) != null) && DateTime.UtcNow < deadline)
-					{
-						await Task.Delay(50);
-					}
+					JobTests.Eventually(() => !Uploader.GetPendingUploadTasksOfType<PhotoUploadTask>().Any(t => t.Identifier == task.Identifier) && Uploader.RetrieveStreamForUploadTask(task) == null, "the upload task was not removed");
 					Assert.DoesNotContain(Uploader.GetPendingUploadTasksOfType<PhotoUploadTask>(), t => t.Identifier == task.Identifier);
 					Assert.Null(Uploader.RetrieveStreamForUploadTask(task));
 				}

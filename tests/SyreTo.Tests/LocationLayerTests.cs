@@ -111,6 +111,16 @@ namespace SyreTo.Tests
 			Device.Run(() => view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, x, y, 0)));
 		}
 
+		/// <summary>A tap: down and up in one main-thread call, so no long press can come between them.</summary>
+		static void Tap(MapView view, float x, float y)
+		{
+			Device.Run(() =>
+			{
+				Touch(view, MotionEventActions.Down, x, y);
+				Touch(view, MotionEventActions.Up, x, y);
+			});
+		}
+
 		[Fact]
 		public void EnabledLayerFollowsDeviceFixesAndForcedLocation()
 		{
@@ -175,13 +185,20 @@ namespace SyreTo.Tests
 			var plugin = Enabled(view, map, options);
 			var stale = new List<bool>();
 			Device.Run(() => plugin.LocationStale += (s, e) => stale.Add(e.IsStale));
-			Fix(52.52, 13.40);
-			Assert.Empty(stale);
+			// Read in the fix's own main-thread call: the 500 ms stale timer starts with the fix.
+			Assert.Empty(Device.Run(() =>
+			{
+				Device.SetLocation(52.52, 13.40);
+				return stale.ToArray();
+			}));
 			Thread.Sleep(900);
 			Device.Idle(Wait);
 			Assert.Equal(new[] { true }, stale);
-			Fix(52.53, 13.41);
-			Assert.Equal(new[] { true, false }, stale);
+			Assert.Equal(new[] { true, false }, Device.Run(() =>
+			{
+				Device.SetLocation(52.53, 13.41);
+				return stale.ToArray();
+			}));
 		}
 
 		[Fact]
@@ -200,12 +217,10 @@ namespace SyreTo.Tests
 			Fix(51.5, -0.12);
 			float x = view.Width / 2f, y = view.Height / 2f;
 
-			Touch(view, MotionEventActions.Down, x, y);
-			Touch(view, MotionEventActions.Up, x, y);
+			Tap(view, x, y);
 			Assert.Equal(1, clicks);
 
-			Touch(view, MotionEventActions.Down, x + 300, y);
-			Touch(view, MotionEventActions.Up, x + 300, y);
+			Tap(view, x + 300, y);
 			Assert.Equal(1, clicks);
 
 			Touch(view, MotionEventActions.Down, x, y);

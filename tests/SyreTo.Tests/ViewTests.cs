@@ -161,7 +161,9 @@ namespace SyreTo.Tests
 			var scroller = LayoutActivity.Scroller;
 			Assert.Equal(Device.ScreenHeight - 300 - label.Height, scroller.Height);
 			Device.Run(() => scroller.SmoothScrollTo(1000, 0));
-			System.Threading.Thread.Sleep(400);
+			// The scroll's 250 ms run from its first frame: wait for a frame to have moved it, then out-wait the rest.
+			JobTests.Eventually(() => LayoutActivity.Scrolls > 0, "the smooth scroll did not start");
+			System.Threading.Thread.Sleep(300);
 			Assert.True(Device.Idle(TimeSpan.FromSeconds(5)));
 			Assert.Equal(1000, scroller.ScrollX);
 			Assert.True(LayoutActivity.Scrolls > 0);
@@ -180,7 +182,9 @@ namespace SyreTo.Tests
 				view.Animate().SetDuration(200).Alpha(0).WithEndAction(new Java.Lang.Runnable(() => firstEnded = true)).Start();
 				view.Animate().SetDuration(50).Alpha(0.5f).TranslationX(30).WithEndAction(new Java.Lang.Runnable(() => endedOnMain = Device.IsMainThread)).Start();
 			});
-			System.Threading.Thread.Sleep(400);
+			JobTests.Eventually(() => endedOnMain, "the second animation did not end on the main thread");
+			// Long enough for the first animation's 200 ms to have passed, had it not been taken over.
+			System.Threading.Thread.Sleep(300);
 			Assert.True(Device.Idle(TimeSpan.FromSeconds(5)));
 			Assert.True(endedOnMain);
 			Assert.False(firstEnded);

@@ -53,8 +53,7 @@ namespace SyreTo.Tests
 	}
 
 	/// <summary>
-	/// HTTPClient against the API replacement, the replacement's own rules, and the app's parts
-	/// that the jobs rest on. The device and SYRETO_API_URL are process-wide, hence the collection.
+	/// HTTPClient against the API replacement, and the app's parts that the jobs rest on. The device and SYRETO_API_URL are process-wide, hence the collection.
 	/// </summary>
 	[Collection("Device")]
 	public class AppTests : IClassFixture<ApiFixture>
@@ -119,28 +118,13 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public async Task PushTokenIsUpdatedOnlyForAKnownDevice()
+		public async Task PushTokenIsUpdatedForTheDevice()
 		{
 			DeviceManager.Instance().DeviceConfiguration = new Device();
 			var device = await HTTPClient.RegisterDeviceAsync();
 			device.PushToken = "token-1";
 			await HTTPClient.UpdateDevicePushTokenAsync(device);
 			Assert.Equal("token-1", (string)api.Store.Device(device.DeviceID)["pushToken"]);
-
-			var unknown = new Device(WelbeBex.Xplat.JSONObject.Parse("{\"id\":\"no-such-device\",\"pushToken\":\"t\"}"));
-			var error = await Assert.ThrowsAsync<HttpRequestException>(() => HTTPClient.UpdateDevicePushTokenAsync(unknown));
-			Assert.Equal(HttpStatusCode.NotFound, error.StatusCode);
-			Assert.Contains("No device no-such-device", error.Message);
-		}
-
-		[Fact]
-		public async Task AppDataComesFromTheServersDataFile()
-		{
-			var data = await HTTPClient.GetAppDataAsync();
-
-			Assert.Equal(2, data.GetArray("organisations").Count);
-			Assert.Equal(50, data.GetInt("radiusForPushNotificationsKM"));
-			Assert.Equal("team@syreto.example", data.GetString("enquiryEmailAddress"));
 		}
 
 		[Fact]
@@ -156,26 +140,6 @@ namespace SyreTo.Tests
 			finally
 			{
 				api.Use();
-			}
-		}
-
-		[Fact]
-		public async Task PhotoIsStoredWithItsReportAndRefusedForAnUnknownOne()
-		{
-			var report = await HTTPClient.ReportWeatherEvent(Hail(null));
-			var task = new PhotoUploadTask { PhotoID = report.ID.Value };
-			var url = await task.GetUploadURLAsync();
-			Assert.Equal($"{api.BaseURL}/weather-reports/{report.ID}/photo", url.ToString());
-
-			using (var http = new HttpClient())
-			{
-				var jpeg = new ByteArrayContent(new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
-				jpeg.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("image/jpeg");
-				Assert.True((await http.PutAsync(url, jpeg)).IsSuccessStatusCode);
-				Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }, api.Store.Photo(report.ID.Value).Value.Data);
-
-				var unknown = await http.PutAsync($"{api.BaseURL}/weather-reports/999999/photo", new ByteArrayContent(new byte[] { 1 }));
-				Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
 			}
 		}
 

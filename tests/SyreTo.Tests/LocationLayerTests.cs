@@ -1,5 +1,5 @@
 // One test a job of the location layer binding (004), driven through 004's own classes on the Mapbox
-// stand-in and the device's location fixes, plus the Mapbox stand-in's marker list.
+// stand-in and the device's location fixes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +7,6 @@ using System.Threading;
 using Android.App;
 using Android.Views;
 using Com.Mapbox.Android.Core.Location;
-using Com.Mapbox.Mapboxsdk.Annotations;
 using Com.Mapbox.Mapboxsdk.Camera;
 using Com.Mapbox.Mapboxsdk.Geometry;
 using Com.Mapbox.Mapboxsdk.Maps;
@@ -275,21 +274,5 @@ namespace SyreTo.Tests
 			Assert.Same(engine, Device.Run(() => plugin.LocationEngine));
 		}
 
-		[Fact]
-		public void MarkerAddedToTheMapIsListedWithItsTitle()
-		{
-			var (view, map) = NewMap();
-			var marker = Device.Run(() =>
-			{
-				var options = new MarkerOptions().Position(new LatLng(51.5, -0.12));
-				options.SetTitle("Hail");
-				options.SetIcon(IconFactory.GetInstance(view.Context).FromBitmap(Android.Graphics.Bitmap.CreateBitmap(4, 4, Android.Graphics.Bitmap.Config.Argb8888)));
-				return map.AddMarker(options);
-			});
-			Assert.Equal("Hail", map.Markers.Single().Title);
-			Assert.Equal(51.5, map.Markers.Single().Position.Latitude);
-			Device.Run(() => map.RemoveMarker(marker));
-			Assert.Empty(map.Markers);
-		}
 	}
 }

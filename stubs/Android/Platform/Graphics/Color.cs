@@ -61,14 +61,6 @@ namespace Android.Graphics
 
 		public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
 
-		public static int GetAlphaComponent(int color) => (color >> 24) & 0xFF;
-
-		public static int GetRedComponent(int color) => (color >> 16) & 0xFF;
-
-		public static int GetGreenComponent(int color) => (color >> 8) & 0xFF;
-
-		public static int GetBlueComponent(int color) => color & 0xFF;
-
 		static readonly Dictionary<string, int> names = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
 		{
 			["black"] = unchecked((int)0xFF000000),

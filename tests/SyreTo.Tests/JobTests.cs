@@ -366,6 +366,7 @@ namespace SyreTo.Tests
 			server = await ApiServer.StartAsync(url, store);
 			Restart();
 			Eventually(() => store.Photo(1) != null, "the photo was not retried");
+			Eventually(() => Directory.GetFiles(Path.Combine(storage, "cache"), "*.upload", SearchOption.AllDirectories).Length == 0, "the cached copy stayed");
 		}
 
 		// ---- J11, J12, J13

@@ -477,10 +477,8 @@ namespace WelbeBex.Uploader
                     var obj = list2.ElementAtOrDefault(i) as JSONObject;
                     if (obj != null && obj.GetString("identifier") == foundTaskForRemoval.Identifier)
                     {
-                        // Deletes the path stored in the class-file JSON. The cached .upload path
-                        // lives in the master wrapper, so this delete only takes effect if the
-                        // task's own JSON has a filePath.
-                        RemoveFile(obj.GetString("filePath"));
+                        // Deletes the cached .upload file, whose path lives in the master wrapper.
+                        RemoveFile(foundTaskForRemoval.FilePath);
                         list2.Remove(i);
                         break;
                     }

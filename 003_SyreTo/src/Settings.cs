@@ -40,12 +40,29 @@ namespace SyreTo
 		}
 
 		/// <summary>
-		/// Mapbox telemetry is on until the user turns it off.
+		/// Mapbox telemetry is on until the user turns it off. Each change is handed to the Mapbox
+		/// SDK's telemetry, as the stored choice is when the app starts (<see cref="ApplyMGLMapboxMetrics"/>).
 		/// </summary>
 		public static bool MGLMapboxMetricsEnabled
 		{
 			get => Preferences.GetBoolean(nameof(MGLMapboxMetricsEnabled), true);
-			set => Preferences.Edit().PutBoolean(nameof(MGLMapboxMetricsEnabled), value).Apply();
+			set
+			{
+				Preferences.Edit().PutBoolean(nameof(MGLMapboxMetricsEnabled), value).Apply();
+				ApplyMGLMapboxMetrics();
+			}
+		}
+
+		public static void ApplyMGLMapboxMetrics()
+		{
+			if (MGLMapboxMetricsEnabled)
+			{
+				Com.Mapbox.Mapboxsdk.Maps.Telemetry.EnableOnUserRequest();
+			}
+			else
+			{
+				Com.Mapbox.Mapboxsdk.Maps.Telemetry.DisableOnUserRequest();
+			}
 		}
 
 		/// <summary>

@@ -42,7 +42,7 @@ namespace SyreTo.Tests
 
 		public string Execute(string line) => (string)Call(runner, "Execute", line);
 
-		/// <summary>A static property of the device (StandIn.Device) or the app (SyreTo.Settings...).</summary>
+		/// <summary>A static property of the device (StandIn.Device, the Mapbox stand-in) or the app (SyreTo.Settings...).</summary>
 		public object Get(string type, string property) => Type(type).GetProperty(property).GetValue(null);
 
 		/// <summary>Sets a static property or field of the device or the app.</summary>
@@ -62,7 +62,7 @@ namespace SyreTo.Tests
 		/// <summary>The process ends: the device forgets it (its storage stays where it was).</summary>
 		public void Reset() => Call(null, "Reset", Type("StandIn.Device"));
 
-		Type Type(string name) => process.LoadFromAssemblyName(new AssemblyName(name.StartsWith("StandIn") ? "Mono.Android" : "SyreTo")).GetType(name, true);
+		Type Type(string name) => process.LoadFromAssemblyName(new AssemblyName(name.StartsWith("StandIn") || name.StartsWith("Com.Mapbox") ? "Mono.Android" : "SyreTo")).GetType(name, true);
 
 		static object Call(object target, string method, object argument = null)
 		{
@@ -427,15 +427,20 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public void J17_TelemetrySwitchIsKept()
+		public void J17_TelemetrySwitchIsKeptAndReachesMapbox()
 		{
 			Start();
 			Do("tap info_button");
 			Assert.Contains("XToggleSwitch checked", Screen());
 			TapAfter("Enable Mapbox Telemetry", "XToggleSwitch");
 			Assert.False((bool)device.Get("SyreTo.Settings", "MGLMapboxMetricsEnabled"));
-			Do("tap close_button", "tap info_button");
+			Assert.Equal(false, device.Get("Com.Mapbox.Mapboxsdk.Maps.Telemetry", "UserRequestState"));
+			Restart();
+			Assert.Equal(false, device.Get("Com.Mapbox.Mapboxsdk.Maps.Telemetry", "UserRequestState"));
+			Do("tap info_button");
 			Assert.Contains("XToggleSwitch unchecked", Screen());
+			TapAfter("Enable Mapbox Telemetry", "XToggleSwitch");
+			Assert.Equal(true, device.Get("Com.Mapbox.Mapboxsdk.Maps.Telemetry", "UserRequestState"));
 		}
 
 		// ---- J18 - J21

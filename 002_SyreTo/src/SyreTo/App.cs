@@ -44,6 +44,7 @@ namespace SyreTo
 				.CreateLogger();
 
 			global::Com.Mapbox.Mapboxsdk.Mapbox.GetInstance(this, BuildConfig.MapBoxAccessToken);
+			Settings.ApplyMGLMapboxMetrics();
 
 			Uploader.Initialise(this).ContinueWith(
 				task => Log.Error("The photo uploader failed to start.", task.Exception),

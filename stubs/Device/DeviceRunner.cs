@@ -14,8 +14,8 @@ namespace StandIn
 {
 	/// <summary>
 	/// Commands: screen, tap TEXT, longtap TEXT, type TEXT = VALUE, drag TEXT DX DY (pixels), back,
-	/// allow, deny, location LAT LON, camera FILE, push KEY=VALUE..., background, foreground,
-	/// wait SECONDS, quit; a line starting with # is a comment. TEXT matches a visible, enabled
+	/// allow, deny (the open prompt), allow NAME, deny NAME (the app's settings), location LAT LON,
+	/// camera FILE, push KEY=VALUE..., background, foreground, wait SECONDS, quit; a line starting with # is a comment. TEXT matches a visible, enabled
 	/// view's text, hint or content description (whole text first, then part of it, then the view's
 	/// type name), `#id` its id, or `@N` the N-th view of the last `screen`. Open dialogs are
 	/// searched before the activity. Views are only touched on the main thread.
@@ -98,6 +98,10 @@ namespace StandIn
 					return "back";
 				case "allow":
 				case "deny":
+					if(rest.Length > 0)
+					{
+						return SystemSettings(rest, command == "allow");
+					}
 					if(Retry(() => Device.PendingPermissions == null ? null : "") == null)
 					{
 						return "error: no permission prompt is open";
@@ -130,6 +134,18 @@ namespace StandIn
 				default:
 					return "error: unknown command " + command;
 			}
+		}
+
+		/// <summary>`allow NAME` / `deny NAME`: the app's page in the system settings grants or revokes a permission (`camera` is android.permission.CAMERA).</summary>
+		static string SystemSettings(string name, bool allow)
+		{
+			if(Device.PendingPermissions != null)
+			{
+				return "error: a permission prompt is open; answer it with allow or deny";
+			}
+			var permission = name.Contains('.') ? name : "android.permission." + name.ToUpperInvariant();
+			Device.SetGranted(permission, allow);
+			return (allow ? "allowed " : "denied ") + permission;
 		}
 
 		/// <summary>
@@ -220,6 +236,12 @@ namespace StandIn
 				{
 					var camera = pair.Value.CameraPosition;
 					text.AppendLine($"map camera {Coordinate(camera.Target?.Latitude, camera.Target?.Longitude)} zoom {camera.Zoom.ToString("0.##", CultureInfo.InvariantCulture)}");
+					var layer = JavaSide.LocationLayer.LocationLayerPlugin.Of(pair.Value);
+					if(layer != null && layer.isLocationLayerEnabled())
+					{
+						var at = layer.getLastKnownLocation();
+						text.AppendLine("  location layer " + (at == null ? "without a location" : "at " + Coordinate(at.Latitude, at.Longitude)));
+					}
 					foreach(var marker in pair.Value.Markers)
 					{
 						text.AppendLine($"  marker \"{marker.Title}\" at {Coordinate(marker.Position?.Latitude, marker.Position?.Longitude)}");

@@ -202,6 +202,7 @@ namespace SyreTo.Tests
 		{
 			var screen = Start();
 			Assert.Contains("map camera -33.8688,151.2093 zoom 6", screen);
+			Assert.Contains("location layer at -33.8688,151.2093", screen);
 		}
 
 		[Fact]
@@ -261,16 +262,20 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public void J7_HailReportSendsTheSize()
+		public void J7_HailReportSendsTheSizeOnTheRuler()
 		{
 			Start();
 			Do("tap add_button_up", "tap add_event_hail", "wait 1");
 			Assert.Contains("\"1.4cm\"", Screen());
+			Do("drag HorizontalScrollView -300 0");
+			var size = Regex.Match(Screen(), "\"(\\d\\.\\d)cm\"").Groups[1].Value;
+			Assert.NotEqual("1.4", size);
 			Do("tap NEXT", "allow", "tap SKIP", "tap SUBMIT");
 			var report = Store.Report(1);
 			Assert.Equal(1, (int)report["type"]);
 			Assert.Equal("How big was the hail?", (string)report["details"][0]["question"]);
-			Assert.Matches(@"^1\.\d\dcm$", (string)report["details"][0]["answer"]);
+			var sent = float.Parse(((string)report["details"][0]["answer"]).Replace("cm", ""), System.Globalization.CultureInfo.InvariantCulture);
+			Assert.Equal(size, sent.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		[Fact]
@@ -288,7 +293,9 @@ namespace SyreTo.Tests
 		{
 			Start();
 			Do("tap add_button_up", "tap add_event_flood", "tap Road flooded", "allow", "tap SKIP", "tap SUBMIT", "tap Not now", "tap No");
-			Do("tap add_button_up", "tap add_event_wind", "tap 2-7cm", "tap SKIP", "tap SUBMIT", "tap Not now");
+			// A later launch keeps what was granted: no prompt comes again.
+			Restart();
+			Do("location " + Sydney, "tap add_button_up", "tap add_event_wind", "tap 2-7cm", "tap SKIP", "tap SUBMIT", "tap Not now");
 			Do("tap add_button_up", "tap add_event_rain", "tap Torrential", "tap SKIP", "tap SUBMIT", "tap Not now");
 			Assert.Equal("Road flooded", (string)Store.Report(1)["details"][0]["answer"]);
 			Assert.Equal(2, (int)Store.Report(1)["type"]);
@@ -315,13 +322,15 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public void J9_CameraRefusedExplainsAndSkipStillWorks()
+		public void J9_CameraRefusedExplainsSettingsGrantItAndSkipStillWorks()
 		{
 			Start();
 			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "deny");
 			Assert.Contains("SyreTo needs access to the camera", Screen());
 			Do("tap Go to Settings");
 			Assert.Contains("MANAGE_ALL_APPLICATIONS_SETTINGS", Screen());
+			Do("background", "allow camera", "foreground");
+			Assert.Contains("camera_shutter_up", Screen());
 			Do("tap SKIP");
 			Assert.Contains("Add a Comment", Screen());
 		}

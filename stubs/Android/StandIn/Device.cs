@@ -45,7 +45,6 @@ namespace StandIn
 		static readonly object gate = new object();
 		static string dataDirectory;
 		static readonly List<Task> tracked = new List<Task>();
-		static readonly HashSet<string> granted = new HashSet<string>();
 		static readonly List<Activity> activities = new List<Activity>();
 		static XDocument manifest;
 		static bool manifestRead;
@@ -244,10 +243,30 @@ namespace StandIn
 		/// <summary>The open permission prompt, or null.</summary>
 		public static PermissionPrompt PendingPermissions { get; private set; }
 
+		/// <summary>The app's granted permissions, kept with its other files for as long as it is
+		/// installed, as Android keeps them.</summary>
+		static string GrantsPath => Path.Combine(DataDirectory, "granted_permissions");
+
 		public static bool IsGranted(string permission)
 		{
 			lock (gate)
-				return granted.Contains(permission);
+				return File.Exists(GrantsPath) && File.ReadAllLines(GrantsPath).Contains(permission);
+		}
+
+		/// <summary>Grants or revokes one permission of the app, as a prompt's answer or the app's page
+		/// in the system settings does; only a permission the manifest declares can be granted.</summary>
+		public static void SetGranted(string permission, bool grant)
+		{
+			if (grant && !DeclaredPermissions.Contains(permission))
+				throw new InvalidOperationException("The app's manifest does not declare " + permission + ".");
+			lock (gate)
+			{
+				var grants = File.Exists(GrantsPath) ? File.ReadAllLines(GrantsPath).ToList() : new List<string>();
+				grants.Remove(permission);
+				if (grant)
+					grants.Add(permission);
+				File.WriteAllLines(GrantsPath, grants);
+			}
 		}
 
 		/// <summary>What Activity.RequestPermissions and ActivityCompat call: opens the prompt. If
@@ -270,13 +289,8 @@ namespace StandIn
 			var prompt = PendingPermissions ?? throw new InvalidOperationException("No permission prompt is open.");
 			PendingPermissions = null;
 			if (allow)
-			{
-				var declared = DeclaredPermissions;
-				lock (gate)
-					foreach (var p in prompt.Permissions)
-						if (declared.Contains(p))
-							granted.Add(p);
-			}
+				foreach (var p in prompt.Permissions.Intersect(DeclaredPermissions))
+					SetGranted(p, true);
 			Run(() => DeliverPermissions(prompt));
 		}
 
@@ -415,8 +429,8 @@ namespace StandIn
 		}
 
 		/// <summary>For tests: as if the app's process died and the app was installed afresh: its
-		/// components are dropped without callbacks, the main queue, every record, grant and event
-		/// subscriber cleared, and DataDirectory is a new empty folder.</summary>
+		/// components are dropped without callbacks, the main queue, every record and event
+		/// subscriber cleared, and DataDirectory (which keeps the grants) is a new empty folder.</summary>
 		public static void Reset()
 		{
 			Run(() =>
@@ -426,7 +440,6 @@ namespace StandIn
 				{
 					activities.Clear();
 					tracked.Clear();
-					granted.Clear();
 					Crashes.Clear();
 					dataDirectory = NewTempFolder();
 					Directory.CreateDirectory(dataDirectory);

@@ -6,6 +6,7 @@
 // passes on the compass engine's headings. The layer itself is not drawn.
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Android.OS;
 using Android.Runtime;
 using Com.Mapbox.Android.Core.Location;
@@ -35,6 +36,8 @@ namespace JavaSide.LocationLayer
 		readonly List<OnLocationLayerLongClickListener> longClickListeners = new List<OnLocationLayerLongClickListener>();
 		readonly List<OnLocationStaleListener> staleListeners = new List<OnLocationStaleListener>();
 		readonly Action staleTimeout;
+		/// <summary>The plugin made last for each map, for the device's screen.</summary>
+		static readonly ConditionalWeakTable<MapboxMap, LocationLayerPlugin> onMap = new ConditionalWeakTable<MapboxMap, LocationLayerPlugin>();
 
 		LocationEngine locationEngine;
 		/// <summary>The plugin made the engine itself: it activates it and asks it for updates.</summary>
@@ -91,6 +94,7 @@ namespace JavaSide.LocationLayer
 			mapboxMap.AddOnMapClickListener(mapListener);
 			mapboxMap.AddOnMapLongClickListener(mapListener);
 			mapboxMap.AddOnCameraMoveStartedListener(mapListener);
+			onMap.AddOrUpdate(mapboxMap, this);
 			if (internalEngine)
 			{
 				this.internalEngine = true;
@@ -101,6 +105,9 @@ namespace JavaSide.LocationLayer
 			else
 				this.locationEngine = locationEngine;
 		}
+
+		/// <summary>The plugin made last for the map, or null: what the device shows on that map.</summary>
+		public static LocationLayerPlugin Of(MapboxMap mapboxMap) => onMap.TryGetValue(mapboxMap, out var plugin) ? plugin : null;
 
 		// ---- Enabled, started, stopped
 

@@ -1,6 +1,7 @@
 // Stand-in for Android.Widget.ScrollView and HorizontalScrollView of Mono.Android: a frame whose
 // one child may be longer than the frame along the scroll axis; the scroll position is kept within
-// the child's extent, and smooth scrolls move over 250 ms on the main thread.
+// the child's extent, a drag moves the content with the finger, and smooth scrolls move over 250 ms
+// on the main thread.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -35,6 +36,8 @@ namespace Android.Widget
 		public void SmoothScrollTo(int x, int y) => axis.SmoothScrollTo(x, y, SmoothScrollingEnabled);
 
 		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
+
+		public override bool OnTouchEvent(MotionEvent e) => axis.OnTouchEvent(e);
 
 		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
 		{
@@ -71,6 +74,8 @@ namespace Android.Widget
 
 		public void SmoothScrollBy(int dx, int dy) => SmoothScrollTo(ScrollX + dx, ScrollY + dy);
 
+		public override bool OnTouchEvent(MotionEvent e) => axis.OnTouchEvent(e);
+
 		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
 		{
 			base.OnLayout(changed, left, top, right, bottom);
@@ -86,6 +91,8 @@ namespace Android.Widget
 		readonly bool vertical;
 		readonly Action<int, int> baseScrollTo;
 		FrameClock smooth;
+		float touchStart;
+		int scrollStart;
 
 		/// <summary>baseScrollTo is the view's base.ScrollTo, which moves it without clamping.</summary>
 		public ScrollAxis(FrameLayout view, bool vertical, Action<int, int> baseScrollTo)
@@ -166,6 +173,26 @@ namespace Android.Widget
 				},
 				() => smooth = null);
 			smooth.Start();
+		}
+
+		/// <summary>A finger on the view: the content follows its moves along the axis, within the
+		/// child's extent; a finger put down stops a smooth scroll.</summary>
+		public bool OnTouchEvent(MotionEvent e)
+		{
+			float at = vertical ? e.GetY() : e.GetX();
+			if (e.Action == MotionEventActions.Down)
+			{
+				smooth?.Cancel();
+				smooth = null;
+				touchStart = at;
+				scrollStart = vertical ? view.ScrollY : view.ScrollX;
+			}
+			else if (e.Action == MotionEventActions.Move || e.Action == MotionEventActions.Up)
+			{
+				int to = scrollStart + (int)Math.Round(touchStart - at);
+				ScrollTo(vertical ? view.ScrollX : to, vertical ? to : view.ScrollY);
+			}
+			return true;
 		}
 
 		public void Reclamp()

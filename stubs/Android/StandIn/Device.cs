@@ -269,9 +269,9 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>What Activity.RequestPermissions and ActivityCompat call: opens the prompt. If
-		/// every permission is already granted, answers at once; while a prompt is open, a new
-		/// request gets an empty result, as on Android.</summary>
+		/// <summary>What a support Fragment's RequestPermissions calls (through its FragmentActivity):
+		/// opens the prompt. If every permission is already granted, answers at once; while a prompt
+		/// is open, a new request gets an empty result, as on Android.</summary>
 		public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
 		{
 			if (PendingPermissions != null)

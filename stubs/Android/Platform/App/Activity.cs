@@ -63,14 +63,6 @@ namespace Android.App
 
 		public virtual void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(this, intent, requestCode);
 
-		public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-		public void SetResult(Result resultCode, Intent data)
-		{
-			ResultCode = resultCode;
-			ResultData = data;
-		}
-
 		public virtual void Finish()
 		{
 			if (IsFinishing)
@@ -78,8 +70,6 @@ namespace Android.App
 			IsFinishing = true;
 			Device.Finish(this);
 		}
-
-		public void RequestPermissions(string[] permissions, int requestCode) => Device.RequestPermissions(this, permissions, requestCode);
 
 		protected virtual void OnCreate(Bundle savedInstanceState)
 		{
@@ -184,6 +174,5 @@ namespace Android.App
 	{
 		Canceled = 0,
 		FirstUser = 1,
-		Ok = -1,
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Android.Content.Context of Mono.Android: the app's access to the device (files under
-// the device's data folder, system services, services, activities, preferences, permissions).
+// the device's data folder, system services, services, activities, preferences).
 using System;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -49,9 +49,6 @@ namespace Android.Content
 
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
 			=> SharedPreferences.Open(name);
-
-		public virtual Permission CheckSelfPermission(string permission)
-			=> Device.IsGranted(permission) ? Permission.Granted : Permission.Denied;
 
 		public virtual void StartActivity(Intent intent) => Device.StartActivity(this, intent, -1);
 

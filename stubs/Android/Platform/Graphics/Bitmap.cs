@@ -43,12 +43,6 @@ namespace Android.Graphics
 			native = null;
 		}
 
-		public int GetPixel(int x, int y)
-		{
-			CheckXY(x, y);
-			return (int)(uint)Native.GetPixel(x, y);
-		}
-
 		public void SetPixel(int x, int y, Color color)
 		{
 			if (!IsMutable)

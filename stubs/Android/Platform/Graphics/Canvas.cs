@@ -24,8 +24,6 @@ namespace Android.Graphics
 
 		public int Height => bitmap.Height;
 
-		public void DrawColor(Color color) => native.DrawColor((SKColor)(uint)color.ToArgb());
-
 		public void DrawColor(Color color, PorterDuff.Mode mode) => native.DrawColor((SKColor)(uint)color.ToArgb(), mode.BlendMode);
 
 		public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint)

@@ -26,28 +26,8 @@ namespace Android.Views
 			void OnScrollChanged();
 		}
 
-		sealed class GlobalLayoutImplementor : Java.Lang.Object, IOnGlobalLayoutListener
-		{
-			public EventHandler Handler;
-
-			public void OnGlobalLayout() => Handler?.Invoke(this, EventArgs.Empty);
-		}
-
-		sealed class ScrollChangedImplementor : Java.Lang.Object, IOnScrollChangedListener
-		{
-			public EventHandler Handler;
-
-			public void OnScrollChanged() => Handler?.Invoke(this, EventArgs.Empty);
-		}
-
 		/// <summary>False once its listeners have been merged into a window's observer.</summary>
 		public bool IsAlive => alive;
-
-		public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener victim)
-		{
-			CheckAlive();
-			globalLayoutListeners.Add(victim);
-		}
 
 		public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener victim)
 		{
@@ -68,32 +48,6 @@ namespace Android.Views
 		{
 			CheckAlive();
 			scrollChangedListeners.Remove(victim);
-		}
-
-		public event EventHandler GlobalLayout
-		{
-			add
-			{
-				var impl = new GlobalLayoutImplementor { Handler = value };
-				AddOnGlobalLayoutListener(impl);
-			}
-			remove
-			{
-				globalLayoutListeners.RemoveAll(l => l is GlobalLayoutImplementor g && g.Handler == value);
-			}
-		}
-
-		public event EventHandler ScrollChanged
-		{
-			add
-			{
-				var impl = new ScrollChangedImplementor { Handler = value };
-				AddOnScrollChangedListener(impl);
-			}
-			remove
-			{
-				scrollChangedListeners.RemoveAll(l => l is ScrollChangedImplementor g && g.Handler == value);
-			}
 		}
 
 		public void DispatchOnGlobalLayout()

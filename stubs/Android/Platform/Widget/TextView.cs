@@ -1,8 +1,7 @@
 // Stand-in for Android.Widget.TextView, EditText and Button of Mono.Android: keeps its text, hint,
-// colour, font and line settings, tells text watchers of changes, and measures its text with the
+// colour, font and line settings, and measures its text with the
 // font's metrics (SkiaSharp); nothing is drawn.
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
@@ -17,8 +16,6 @@ namespace Android.Widget
 	{
 		ICharSequence text = new Java.Lang.String("");
 		ICharSequence hint;
-		readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
-		TextWatcherImplementor watcherImplementor;
 		float textSizePx = 14 * StandIn.Device.Density;
 		Typeface typeface = Typeface.Default;
 		GravityFlags gravity = GravityFlags.Top | GravityFlags.Left;
@@ -59,23 +56,12 @@ namespace Android.Widget
 
 		public int Length() => Text.Length;
 
-		/// <summary>Replaces the text and tells the watchers (before, on, after), as Android's setText does.</summary>
+		/// <summary>Replaces the text and calls OnTextChanged, as Android's setText does.</summary>
 		void SetText(ICharSequence value)
 		{
-			var old = text;
-			int oldLength = old.ToString().Length, newLength = value.ToString().Length;
-			foreach (var w in watchers.ToArray())
-				w.BeforeTextChanged(old, 0, oldLength, newLength);
+			int oldLength = text.ToString().Length, newLength = value.ToString().Length;
 			text = value;
 			OnTextChanged(value, 0, oldLength, newLength);
-			foreach (var w in watchers.ToArray())
-				w.OnTextChanged(value, 0, oldLength, newLength);
-			if (watchers.Count > 0)
-			{
-				var editable = value as IEditable ?? new SpannableStringBuilder(value);
-				foreach (var w in watchers.ToArray())
-					w.AfterTextChanged(editable);
-			}
 			RequestLayout();
 		}
 
@@ -96,85 +82,6 @@ namespace Android.Widget
 			{
 				hint = value;
 				RequestLayout();
-			}
-		}
-
-		// ---- watchers and events ----
-
-		public void AddTextChangedListener(ITextWatcher watcher) => watchers.Add(watcher);
-
-		public void RemoveTextChangedListener(ITextWatcher watcher) => watchers.Remove(watcher);
-
-		sealed class TextWatcherImplementor : Java.Lang.Object, ITextWatcher
-		{
-			public EventHandler<AfterTextChangedEventArgs> After;
-			public EventHandler<TextChangedEventArgs> Before;
-			public EventHandler<TextChangedEventArgs> On;
-			public object Sender;
-
-			public bool IsEmpty => After == null && Before == null && On == null;
-
-			public void AfterTextChanged(IEditable s) => After?.Invoke(Sender, new AfterTextChangedEventArgs(s));
-
-			public void BeforeTextChanged(ICharSequence s, int start, int count, int after)
-				=> Before?.Invoke(Sender, new TextChangedEventArgs(s.ToString(), start, count, after));
-
-			public void OnTextChanged(ICharSequence s, int start, int before, int count)
-				=> On?.Invoke(Sender, new TextChangedEventArgs(s.ToString(), start, before, count));
-		}
-
-		TextWatcherImplementor Watcher()
-		{
-			if (watcherImplementor == null)
-			{
-				watcherImplementor = new TextWatcherImplementor { Sender = this };
-				AddTextChangedListener(watcherImplementor);
-			}
-			return watcherImplementor;
-		}
-
-		void DropWatcherIfEmpty()
-		{
-			if (watcherImplementor != null && watcherImplementor.IsEmpty)
-			{
-				RemoveTextChangedListener(watcherImplementor);
-				watcherImplementor = null;
-			}
-		}
-
-		public event EventHandler<TextChangedEventArgs> TextChanged
-		{
-			add => Watcher().On += value;
-			remove
-			{
-				if (watcherImplementor == null)
-					return;
-				watcherImplementor.On -= value;
-				DropWatcherIfEmpty();
-			}
-		}
-
-		public event EventHandler<TextChangedEventArgs> BeforeTextChanged
-		{
-			add => Watcher().Before += value;
-			remove
-			{
-				if (watcherImplementor == null)
-					return;
-				watcherImplementor.Before -= value;
-				DropWatcherIfEmpty();
-			}
-		}
-
-		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged
-		{
-			add => Watcher().After += value;
-			remove
-			{
-				if (watcherImplementor == null)
-					return;
-				watcherImplementor.After -= value;
-				DropWatcherIfEmpty();
 			}
 		}
 
@@ -282,15 +189,6 @@ namespace Android.Widget
 			lineSpacingExtra = add;
 			lineSpacingMultiplier = mult;
 			RequestLayout();
-		}
-
-		public int LineHeight
-		{
-			get
-			{
-				using (var font = Font())
-					return LineHeightOf(font);
-			}
 		}
 
 		// ---- measuring ----

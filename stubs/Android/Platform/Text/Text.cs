@@ -1,49 +1,9 @@
-// Stand-in for Android.Text.ITextWatcher and the text-change event args of Mono.Android.
+// Stand-in for Android.Text.InputTypes, TextUtils.TruncateAt and ClipboardManager of Mono.Android.
 using System;
-using System.Collections.Generic;
-using Android.Runtime;
 using Java.Lang;
 
 namespace Android.Text
 {
-	public interface ITextWatcher : IJavaObject
-	{
-		void AfterTextChanged(IEditable s);
-
-		void BeforeTextChanged(ICharSequence s, int start, int count, int after);
-
-		void OnTextChanged(ICharSequence s, int start, int before, int count);
-	}
-
-	public class TextChangedEventArgs : EventArgs
-	{
-		public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount)
-		{
-			Text = text;
-			Start = start;
-			BeforeCount = beforeCount;
-			AfterCount = afterCount;
-		}
-
-		public IEnumerable<char> Text { get; }
-
-		public int Start { get; }
-
-		public int BeforeCount { get; }
-
-		public int AfterCount { get; }
-	}
-
-	public class AfterTextChangedEventArgs : EventArgs
-	{
-		public AfterTextChangedEventArgs(IEditable editable)
-		{
-			Editable = editable;
-		}
-
-		public IEditable Editable { get; }
-	}
-
 	[Flags]
 	public enum InputTypes
 	{

@@ -15,10 +15,11 @@ namespace StandIn
 	/// <summary>
 	/// Commands: screen, tap TEXT, longtap TEXT, type TEXT = VALUE, drag TEXT DX DY (pixels), back,
 	/// allow, deny (the open prompt), allow NAME, deny NAME (the app's settings), location LAT LON,
-	/// camera FILE, push KEY=VALUE..., background, foreground, wait SECONDS, quit; a line starting with # is a comment. TEXT matches a visible, enabled
-	/// view's text, hint or content description (whole text first, then part of it, then the view's
-	/// type name), `#id` its id, or `@N` the N-th view of the last `screen`. Open dialogs are
-	/// searched before the activity. Views are only touched on the main thread.
+	/// camera FILE, push KEY=VALUE..., background, foreground, wait SECONDS, quit; a line starting
+	/// with # is a comment. TEXT matches a visible, enabled view's text, hint or content description
+	/// (whole text first, then part of it, then the view's type name), `#id` its id, or `@N` the
+	/// N-th view of the last `screen`. Open dialogs are searched before the activity. Views are only
+	/// touched on the main thread.
 	/// </summary>
 	public class DeviceRunner
 	{

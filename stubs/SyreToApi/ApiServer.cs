@@ -115,7 +115,7 @@ namespace SyreToApi
 				{
 					return Error(400, "A device needs an id.");
 				}
-				var (created, stored) = store.PutDevice(id, body);
+				var (created, stored) = store.RegisterDevice(id, body);
 				return Json(stored, created ? 201 : 200);
 			});
 
@@ -246,6 +246,17 @@ namespace SyreToApi
 				var device = (JsonObject)sent.DeepClone();
 				devices[id] = device;
 				return (created, (JsonObject)device.DeepClone());
+			}
+		}
+
+		/// <summary>
+		/// Stores a device it does not know as sent; a known one keeps its stored record. Returns whether it is new, and the stored copy.
+		/// </summary>
+		public (bool Created, JsonObject Stored) RegisterDevice(string id, JsonObject sent)
+		{
+			lock (gate)
+			{
+				return devices.TryGetValue(id, out var known) ? (false, (JsonObject)known.DeepClone()) : PutDevice(id, sent);
 			}
 		}
 

@@ -98,10 +98,11 @@ namespace SyreTo.Tests
 		[Fact]
 		public async Task DeviceIsRegisteredThenUpdated()
 		{
-			DeviceManager.Instance().DeviceConfiguration = new Device { ShareReportDataEnabled = true, TwitterUsername = "stormwatcher" };
+			// An id the server does not know yet: the running app has registered this install's.
+			DeviceManager.Instance().DeviceConfiguration = new Device { DeviceID = "new-install", ShareReportDataEnabled = true, TwitterUsername = "stormwatcher" };
 
 			var registered = await HTTPClient.RegisterDeviceAsync();
-			Assert.Equal(Settings.AppInstallUUID, registered.DeviceID);
+			Assert.Equal("new-install", registered.DeviceID);
 			Assert.Equal(Device.DevicePlatform.Android, registered.Platform);
 			Assert.True(registered.ShareReportDataEnabled);
 			Assert.Equal("stormwatcher", registered.TwitterUsername);
@@ -111,7 +112,7 @@ namespace SyreTo.Tests
 			registered.NotificationsLongitude = 150.25f;
 			await HTTPClient.UpdateDeviceAsync(registered);
 
-			var stored = api.Store.Device(Settings.AppInstallUUID);
+			var stored = api.Store.Device("new-install");
 			Assert.True((bool)stored["notificationsAtLocationEnabled"]);
 			Assert.Equal(-34.5, (double)stored["notificationLocationLatitude"], 3);
 			Assert.Equal("stormwatcher", (string)stored["twitterUsername"]);

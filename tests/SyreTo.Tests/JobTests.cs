@@ -484,13 +484,24 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
-		public void J23_DeviceAndPushTokenStayKnownToTheServer()
+		public void J23_DeviceAndPushTokenStayKnownToTheServerAcrossLaunches()
 		{
 			Start();
 			// The map appears again (About closes): the phone registers again, its push token with it.
 			Do("tap info_button", "tap close_button");
 			Assert.Equal(1, (int)ThisDevice()["platform"]);
-			Assert.False(string.IsNullOrEmpty((string)ThisDevice()["pushToken"]), "the push token was lost");
+			var token = (string)ThisDevice()["pushToken"];
+			Assert.False(string.IsNullOrEmpty(token), "the push token was lost");
+			Do("tap info_button", "tap Settings");
+			TapAfter("NOTIFICATIONS", "XToggleSwitch");
+			Do("back");
+			Eventually(() => (bool?)ThisDevice()?["notificationsAtLocationEnabled"] == true, "notifications were not turned on");
+			// The next start registers again, with none of this: the server keeps what it knows.
+			Restart();
+			Do("location " + Sydney, "tap info_button", "longtap 1.0");
+			Assert.True((bool)ThisDevice()["notificationsAtLocationEnabled"], "the notifications choice was lost");
+			Assert.Equal(token, (string)ThisDevice()["pushToken"]);
+			Assert.Contains("\"" + token + "\"", Screen());
 		}
 
 		[Fact]

@@ -120,8 +120,13 @@ namespace SyreTo.Controllers
             {
                 DeviceManager deviceManager = DeviceManager.Instance();
                 Device device = await HTTPClient.RegisterDeviceAsync();
-                // The server's copy replaces the local one; a push token that arrived meanwhile is kept.
-                device.PushToken = device.PushToken ?? deviceManager.DeviceConfiguration.PushToken;
+                // The server's copy replaces the local one; a push token that arrived meanwhile is
+                // kept, and sent if the server does not have it yet.
+                if (device.PushToken == null && deviceManager.DeviceConfiguration.PushToken != null)
+                {
+                    device.PushToken = deviceManager.DeviceConfiguration.PushToken;
+                    await HTTPClient.UpdateDevicePushTokenAsync(device);
+                }
                 deviceManager.DeviceConfiguration = device;
             }
             catch (Exception e)

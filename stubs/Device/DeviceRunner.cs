@@ -245,7 +245,8 @@ namespace StandIn
 					}
 					foreach(var marker in pair.Value.Markers)
 					{
-						text.AppendLine($"  marker \"{marker.Title}\" at {Coordinate(marker.Position?.Latitude, marker.Position?.Longitude)}");
+						var icon = marker.Icon?.Bitmap;
+						text.AppendLine($"  marker \"{marker.Title}\" at {Coordinate(marker.Position?.Latitude, marker.Position?.Longitude)}" + (icon == null ? "" : $" icon {icon.Width}x{icon.Height}"));
 					}
 				}
 				lock(Device.Notifications)

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
+using SyreTo.Controllers;
 using SyreTo.Models;
 using SyreTo.Models.Data;
 using SyreToApi;
@@ -84,7 +85,7 @@ namespace SyreTo.Tests
 
 			Assert.NotNull(report.ID);
 			Assert.Equal($"{api.BaseURL}/weather-reports/{report.ID}", report.ShareURL);
-			Assert.True(Math.Abs((DateTime.Now - report.Timestamp).TotalMinutes) < 1, "timestamp is now, read as UTC");
+			Assert.True(Math.Abs((DateTime.UtcNow - report.Timestamp).TotalMinutes) < 1, "timestamp is now, read as UTC");
 
 			var listed = (await HTTPClient.GetAllWeatherReports()).Single(r => r.ID == report.ID);
 			Assert.Equal(report.ShareURL, listed.ShareURL);
@@ -142,6 +143,23 @@ namespace SyreTo.Tests
 			{
 				api.Use();
 			}
+		}
+
+		[Fact]
+		public void LocationScreenLeftBeforeItsMapIsReadyKeepsTheSavedArea()
+		{
+			DeviceManager.Instance().DeviceConfiguration = new Device { NotificationsLatitude = -34.5f, NotificationsLongitude = 150.25f };
+			// The map is ready a message later: push and pop in one go leave before it.
+			StandIn.Device.Run(() =>
+			{
+				var activity = (BaseActivity)StandIn.Device.CurrentActivity;
+				var navigation = new NavigationController(activity, new WelbeBex.Xplat.UI.Droid.XViewController(activity));
+				activity.SetContentController(navigation);
+				navigation.PushController(new SelectLocationController(activity));
+				navigation.PopController(false);
+			});
+			Assert.Equal(-34.5f, DeviceManager.Instance().DeviceConfiguration.NotificationsLatitude);
+			Assert.Equal(150.25f, DeviceManager.Instance().DeviceConfiguration.NotificationsLongitude);
 		}
 
 		[Fact]

@@ -170,6 +170,23 @@ namespace SyreTo.Tests
 			}
 		}
 
+		/// <summary>Runs the test with the process's local time zone (TZ) set to <paramref name="zone"/>.</summary>
+		internal static async Task InTimeZone(string zone, Func<Task> test)
+		{
+			var previous = Environment.GetEnvironmentVariable("TZ");
+			Environment.SetEnvironmentVariable("TZ", zone);
+			TimeZoneInfo.ClearCachedData();
+			try
+			{
+				await test();
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", previous);
+				TimeZoneInfo.ClearCachedData();
+			}
+		}
+
 		JsonObject ThisDevice() => Store.Device((string)device.Get("SyreTo.Settings", "AppInstallUUID"));
 
 		async Task PostReport(int type, double latitude, double longitude)
@@ -215,7 +232,7 @@ namespace SyreTo.Tests
 		// ---- J3, J4, J5
 
 		[Fact]
-		public async Task J3_ReportsShowAsMarkersTitledWithTheirTime()
+		public Task J3_ReportsShowAsMarkersTitledWithTheirTime() => InTimeZone("Australia/Sydney", async () =>
 		{
 			for(int type = 1; type <= 5; type++)
 			{
@@ -225,7 +242,9 @@ namespace SyreTo.Tests
 			var time = DateTime.Parse((string)Store.Report(1)["timestamp"]["iso8601"]).ToLocalTime().ToString("HH:mm");
 			Assert.Equal(5, Regex.Matches(screen, "marker \"" + time + "\"").Count);
 			Assert.Contains("at -38,151", screen);
-		}
+			// Reports just made are the newest: full size (half the small icon: 10 dp) in any zone.
+			Assert.Equal(5, Regex.Matches(screen, "icon 27x27").Count);
+		});
 
 		[Fact]
 		public async Task J4_RefreshShowsNewReports()
@@ -340,6 +359,11 @@ namespace SyreTo.Tests
 		{
 			Start(fix: false);
 			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "allow", "tap SKIP", "tap SUBMIT");
+			Assert.Contains("unable to get a fix", Screen());
+			// A position from an earlier start is outdated: still no fix, no report.
+			Do("tap OK", "location " + Sydney);
+			Restart();
+			Do("tap add_button_up", "tap add_event_hail", "tap NEXT", "tap SKIP", "tap SUBMIT");
 			Assert.Contains("unable to get a fix", Screen());
 			Assert.Empty(Store.AllReports());
 		}

@@ -85,6 +85,19 @@ namespace SyreTo.Tests
 		}
 
 		[Fact]
+		public Task WeatherReportTimeIsUTCWithOrWithoutAZoneAndMayBeMissing() => JobTests.InTimeZone("Australia/Sydney", () =>
+		{
+			const string report = "{\"type\":1,\"latitude\":-33,\"longitude\":151";
+			foreach (var time in new[] { "2024-01-31T05:12:00Z", "2024-01-31T05:12:00" })
+			{
+				var timestamp = new WeatherReport(JSONObject.Parse(report + ",\"timestamp\":{\"iso8601\":\"" + time + "\"}}")).Timestamp;
+				Assert.Equal(new DateTime(2024, 1, 31, 5, 12, 0, DateTimeKind.Utc), timestamp.ToUniversalTime());
+			}
+			Assert.Equal(default(DateTime), new WeatherReport(JSONObject.Parse(report + "}")).Timestamp);
+			return Task.CompletedTask;
+		});
+
+		[Fact]
 		public void JsonGettersGiveNullWhenMissingOrNullAndCoerceNumbers()
 		{
 			var json = JSONObject.Parse("{\"whole\":-33,\"real\":2.75,\"text\":\"42\",\"flag\":true,\"none\":null,\"list\":[\"a\",{\"k\":1}]}");
@@ -247,6 +260,11 @@ namespace SyreTo.Tests
 						Timestamp = DateTime.UtcNow,
 						PhotoID = 7,
 					};
+					// The JPEG is readable from the stream a task hands out.
+					using (var jpeg = task.GetFileAsStream())
+					{
+						Assert.Equal(0xFF, jpeg.ReadByte());
+					}
 					Uploader.AddUploadTask(task);
 
 					var context = await received.WaitAsync(TimeSpan.FromSeconds(20));

@@ -107,10 +107,6 @@ namespace SyreTo.Controllers
         public override void OnViewLoadedNative()
         {
             base.OnViewLoadedNative();
-            // The listener is static and shared across instances, so the handler is removed in
-            // OnViewUnloadedNative; leaving it would keep this controller alive and still
-            // reacting.
-            lifecycleListener.OnForegrounded += OnAppReturnedToForeground;
 
             var processLifecyle = Android.Arch.Lifecycle.ProcessLifecycleOwner.Get();
             // Observes the whole process lifecycle, so returning from the settings screen
@@ -187,6 +183,10 @@ namespace SyreTo.Controllers
 
         public override void OnViewAppearedNative(bool animated)
         {
+            // The listener is static and shared across instances, so the handler is attached only
+            // while this screen is in view; otherwise a return to the foreground would start the
+            // camera under another screen.
+            lifecycleListener.OnForegrounded += OnAppReturnedToForeground;
 
             // The preview is started only with permission; otherwise the request's callback starts
             // it, and a refusal shows the settings prompt instead.
@@ -209,6 +209,7 @@ namespace SyreTo.Controllers
             // Stopped whenever the screen leaves view so the camera is released for other apps and
             // screens.
             cameraView.Stop();
+            lifecycleListener.OnForegrounded -= OnAppReturnedToForeground;
             base.OnViewDisappearedNative(animated);
         }
 

@@ -272,9 +272,10 @@ namespace SyreTo.Controllers
 		public override void OnViewUnloadedNative()
 		{
 			base.OnViewUnloadedNative();
-			// Unhooks the handler so the listener, still attached to the observer, no longer calls
-			// into an unloaded controller.
+			// Unhooks the handler and takes the listener off the observer, so nothing calls into
+			// an unloaded controller.
 			scrollListener.OnScroll -= OnScrollChanged;
+			scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(scrollListener);
 		}
 
 		private void OnScrollChanged()

@@ -93,6 +93,8 @@ namespace SyreTo.Controllers
 
             LocationProvider.LocationUpdatesStarted -= LocationUpdatesStarted;
 
+            ((BaseActivity)Activity).BackPressed -= HandleBackPressed;
+
             base.OnViewUnloadedNative();
         }
 

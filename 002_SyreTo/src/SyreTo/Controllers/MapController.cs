@@ -313,9 +313,9 @@ namespace SyreTo.Controllers
         {
             if (zoomLevel < zoomLevelIconChange)
             {
-                // Strict comparisons: a previous zoom of exactly 12 counts as neither side, so a
-                // move from 12.0 to 11.9 does not trigger a rebuild.
-                return previousZoomLevel > zoomLevelIconChange;
+                // A previous zoom of exactly 12 showed the full icons, like GetPointOfInterestIcon
+                // does, so a move from 12.0 to 11.9 triggers a rebuild.
+                return previousZoomLevel >= zoomLevelIconChange;
             }
 
             return previousZoomLevel < zoomLevelIconChange;
@@ -668,13 +668,13 @@ namespace SyreTo.Controllers
             // Age reference point: normally now, so the newest report falls off over 24 hours. If
             // even the latest report is over 24 hours old, ages are measured from it instead, so
             // the newest still gets full size.
-            DateTime minUTCTime = DateTime.Now;
+            DateTime minUTCTime = DateTime.UtcNow;
             if (weatherReports.Count > 0)
             {
                 DateTime lastReportTimeStamp = weatherReports.OrderByDescending(wr => wr.Timestamp).First().Timestamp;
-                // Reports are compared against DateTime.Now while labels treat Timestamp as UTC
-                // via ToLocalTime.
-                if (lastReportTimeStamp < DateTime.Now.AddHours(-24))
+                // Timestamps are UTC, so they are compared against DateTime.UtcNow; labels show
+                // them in local time via ToLocalTime.
+                if (lastReportTimeStamp < DateTime.UtcNow.AddHours(-24))
                 {
                     minUTCTime = lastReportTimeStamp;
                 }

@@ -65,13 +65,16 @@ namespace SyreTo.Controllers
 
         /// <summary>
         /// The map centre is written back before the base call, so leaving by the set button or by
-        /// the close button stores the location either way. The doubles are narrowed to float to
-        /// fit the configuration fields.
+        /// the close button stores the location either way, once the map is ready and centred.
+        /// The doubles are narrowed to float to fit the configuration fields.
         /// </summary>
         public override void OnViewDisappearingShared(bool animated)
         {
-            DeviceManager.Instance().DeviceConfiguration.NotificationsLatitude = (float)mapView.CenterCoordinate.Latitude;
-            DeviceManager.Instance().DeviceConfiguration.NotificationsLongitude = (float)mapView.CenterCoordinate.Longitude;
+            if (isMapReady)
+            {
+                DeviceManager.Instance().DeviceConfiguration.NotificationsLatitude = (float)mapView.CenterCoordinate.Latitude;
+                DeviceManager.Instance().DeviceConfiguration.NotificationsLongitude = (float)mapView.CenterCoordinate.Longitude;
+            }
             base.OnViewDisappearingShared(animated);
 
             setButton.Actioned -= SetButtonTapped;

@@ -45,14 +45,14 @@ namespace SyreTo.Location
 
 			// Seeds lastKnown from the coordinates OnLocationChanged saved, so a position is
 			// available before the first fix.
-			if (Settings.UserLongitude != 0 && Settings.UserLongitude != 0)
+			if (Settings.UserLatitude != 0 || Settings.UserLongitude != 0)
 			{
 				// We can use the last good known location, if we have it.
 				lastKnown = new global::Android.Locations.Location("gps");
 				lastKnown.Latitude = Settings.UserLatitude;
 				lastKnown.Longitude = Settings.UserLongitude;
 
-				lastKnown.Time = global::Java.Lang.JavaSystem.CurrentTimeMillis() - (60L * 60L * 24L);
+				lastKnown.Time = global::Java.Lang.JavaSystem.CurrentTimeMillis() - (60L * 60L * 24L * 1000L);
 			}
 
 			// Without permission no connection is made. RequestAuthorisationAsync connects later

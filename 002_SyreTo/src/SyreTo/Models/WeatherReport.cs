@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using WelbeBex.Xplat;
@@ -105,12 +106,13 @@ namespace SyreTo.Models
             }
 
             // Parse out timestamp
-            var timestamp = jsonObject.GetObject("timestamp").GetString("iso8601");
+            var timestamp = jsonObject.GetObject("timestamp")?.GetString("iso8601");
             // If the timestamp is missing or fails to parse, Timestamp keeps DateTime's default
             // value.
             if (timestamp != null)
             {
-                var success = DateTime.TryParse(timestamp, out DateTime parsedTimestamp);
+                // Read as UTC: a zone suffix is applied, and a time without one is taken as UTC.
+                var success = DateTime.TryParse(timestamp, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime parsedTimestamp);
                 if (success)
                 {
                     this.Timestamp = parsedTimestamp;

@@ -120,7 +120,7 @@ namespace SyreTo.Push
                     
                     Log.Debug("Registered for remote notifications, device token string: " + deviceTokenString);
                     
-                    HTTPClient.UpdateDevicePushTokenAsync(device);
+                    await HTTPClient.UpdateDevicePushTokenAsync(device);
                 }
                 catch (Exception ex)
                 {

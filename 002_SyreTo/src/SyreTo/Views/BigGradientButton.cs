@@ -28,7 +28,7 @@ namespace SyreTo.Views
 
         /// <summary>
         /// A pressed button gets a red ripple masked by the gradient image; releasing the finger
-        /// puts back the plain gradient. Cancel leaves the ripple in place.
+        /// or cancelling the touch puts back the plain gradient.
         /// </summary>
         public override bool OnTouchEvent(MotionEvent e)
         {
@@ -40,6 +40,7 @@ namespace SyreTo.Views
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.PointerUp:
+                case MotionEventActions.Cancel:
                     BindGradientBackground();
                     break;
             }

@@ -54,13 +54,13 @@ namespace WelbeBex.Uploader
                 {
                     percent *= 0.7f;
                 }
-                else if (relativeSize < 2)
-                {
-                    percent *= 0.9f;
-                }
                 else if (relativeSize < 1.15)
                 {
                     percent *= 0.95f;
+                }
+                else if (relativeSize < 2)
+                {
+                    percent *= 0.9f;
                 }
                 else
                 {
@@ -73,6 +73,8 @@ namespace WelbeBex.Uploader
 
             } while (size > maxSizeInBytes && (maxSizeInBytes > 1024 && percent > 0.01f));
 
+            // Compress leaves the position at the end; the JPEG is read from its start.
+            stream.Position = 0;
             return stream;
         }
 

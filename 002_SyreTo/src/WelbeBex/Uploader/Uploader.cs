@@ -384,12 +384,17 @@ namespace WelbeBex.Uploader
             // prepare the child task to be added to the task all in one list
             var singlePersistenceFileName = task.GetType().FullName + ".json";
 
-            var list = GetTaskListFromFile(UploadJSONPath + "/" + singlePersistenceFileName);
+            // Each list is read, added to and saved under the file lock, so tasks added at the same
+            // time on other threads are not lost.
+            lock (fileIOPadlock)
+            {
+                var list = GetTaskListFromFile(UploadJSONPath + "/" + singlePersistenceFileName);
 
-            list.AddObject(json);
+                list.AddObject(json);
 
-            // Save the child list to the individual file
-            SaveTaskListToFile(list, singlePersistenceFileName);
+                // Save the child list to the individual file
+                SaveTaskListToFile(list, singlePersistenceFileName);
+            }
             #endregion
 
             #region Append filecache base info to the master upload JSON object array
@@ -410,15 +415,18 @@ namespace WelbeBex.Uploader
             // The size is cast to int, so the recorded size is only correct for files under 2 GiB.
             wrapped.FileSizeBytes = (int)s.Length;
 
-            var fileInfoCollection = GetTaskListFromFile(UploadJSONPath + "/" + InternalUploadTaskWrapper.taskListFileName); // the master JSON Array
+            lock (fileIOPadlock)
+            {
+                var fileInfoCollection = GetTaskListFromFile(UploadJSONPath + "/" + InternalUploadTaskWrapper.taskListFileName); // the master JSON Array
 
-            fileInfoCollection.AddObject(wrapped.ToJSON()); // add the task to the master JSON Array
+                fileInfoCollection.AddObject(wrapped.ToJSON()); // add the task to the master JSON Array
 
-            // SaveFile closes the task's stream after copying it. The caller's stream can't be
-            // used after this.
-            SaveFile(s, wrapped.FilePath);
+                // SaveFile closes the task's stream after copying it. The caller's stream can't be
+                // used after this.
+                SaveFile(s, wrapped.FilePath);
 
-            SaveTaskListToFile(fileInfoCollection, InternalUploadTaskWrapper.taskListFileName); // persist the array backup
+                SaveTaskListToFile(fileInfoCollection, InternalUploadTaskWrapper.taskListFileName); // persist the array backup
+            }
 
             #endregion
 
@@ -428,20 +436,24 @@ namespace WelbeBex.Uploader
         static void UpdateTaskList(JSONObject taskObj, string filename)
         {
             Logger.Debug("UpdateTaskList " + filename);
-            var list = GetTaskListFromFile(UploadJSONPath + "/" + filename) as JSONArray;
-            var identifier = taskObj.GetString("identifier");
-            // Replaces the entry in place so the order is kept. Only the first match is replaced.
-            // If nothing matches, the file is left unchanged.
-            for (int i = 0; i < list.Count(); i++)
+            // Read, replaced and saved under the file lock, like every change to a list.
+            lock (fileIOPadlock)
             {
-                var obj = list.ElementAtOrDefault(i) as JSONObject;
-                var id = obj.GetString("identifier");
-                if (id == identifier)
+                var list = GetTaskListFromFile(UploadJSONPath + "/" + filename) as JSONArray;
+                var identifier = taskObj.GetString("identifier");
+                // Replaces the entry in place so the order is kept. Only the first match is
+                // replaced. If nothing matches, the file is left unchanged.
+                for (int i = 0; i < list.Count(); i++)
                 {
-                    list.Remove(i);
-                    list.AddObject(taskObj, i);
-                    SaveTaskListToFile(list, filename);
-                    return;
+                    var obj = list.ElementAtOrDefault(i) as JSONObject;
+                    var id = obj.GetString("identifier");
+                    if (id == identifier)
+                    {
+                        list.Remove(i);
+                        list.AddObject(taskObj, i);
+                        SaveTaskListToFile(list, filename);
+                        return;
+                    }
                 }
             }
         }
@@ -454,42 +466,47 @@ namespace WelbeBex.Uploader
             Logger.Debug("RemoveCompletedTaskWithIdentifier: " + identifier);
             var listFilePath = UploadJSONPath + "/" + InternalUploadTaskWrapper.taskListFileName;
 
-            InternalUploadTaskWrapper foundTaskForRemoval = null;
-            int foundIndex = -1;
-            var sa = GetTaskListFromFile(listFilePath);
-            for (int i = 0; i < sa?.Count(); i++)
+            // Both lists are changed under the file lock, like every change to a list.
+            lock (fileIOPadlock)
             {
-                var obj = sa.ElementAtOrDefault(i) as JSONObject;
-                if (obj != null && obj.GetString("identifier") == identifier)
+                InternalUploadTaskWrapper foundTaskForRemoval = null;
+                int foundIndex = -1;
+                var sa = GetTaskListFromFile(listFilePath);
+                for (int i = 0; i < sa?.Count(); i++)
                 {
-                    foundTaskForRemoval = new InternalUploadTaskWrapper(obj);
-                    foundIndex = i;
-                    break;
-                }
-            };
-
-            if (foundTaskForRemoval != null)
-            {
-                var list2FilePath = UploadJSONPath + "/" + foundTaskForRemoval.ClassName + ".json";
-                var list2 = GetTaskListFromFile(list2FilePath);
-                for (int i = 0; i < list2?.Count(); i++)
-                {
-                    var obj = list2.ElementAtOrDefault(i) as JSONObject;
-                    if (obj != null && obj.GetString("identifier") == foundTaskForRemoval.Identifier)
+                    var obj = sa.ElementAtOrDefault(i) as JSONObject;
+                    if (obj != null && obj.GetString("identifier") == identifier)
                     {
-                        // Deletes the cached .upload file, whose path lives in the master wrapper.
-                        RemoveFile(foundTaskForRemoval.FilePath);
-                        list2.Remove(i);
+                        foundTaskForRemoval = new InternalUploadTaskWrapper(obj);
+                        foundIndex = i;
                         break;
                     }
-                }
-                SaveTaskListToFile(list2, foundTaskForRemoval.ClassName + ".json");
-            }
+                };
 
-            if (foundIndex >= 0)
-            {
-                sa.Remove(foundIndex);
-                SaveTaskListToFile(sa, InternalUploadTaskWrapper.taskListFileName);
+                if (foundTaskForRemoval != null)
+                {
+                    var list2FilePath = UploadJSONPath + "/" + foundTaskForRemoval.ClassName + ".json";
+                    var list2 = GetTaskListFromFile(list2FilePath);
+                    for (int i = 0; i < list2?.Count(); i++)
+                    {
+                        var obj = list2.ElementAtOrDefault(i) as JSONObject;
+                        if (obj != null && obj.GetString("identifier") == foundTaskForRemoval.Identifier)
+                        {
+                            // Deletes the cached .upload file, whose path lives in the master
+                            // wrapper.
+                            RemoveFile(foundTaskForRemoval.FilePath);
+                            list2.Remove(i);
+                            break;
+                        }
+                    }
+                    SaveTaskListToFile(list2, foundTaskForRemoval.ClassName + ".json");
+                }
+
+                if (foundIndex >= 0)
+                {
+                    sa.Remove(foundIndex);
+                    SaveTaskListToFile(sa, InternalUploadTaskWrapper.taskListFileName);
+                }
             }
         }
         #endregion
@@ -531,9 +548,9 @@ namespace WelbeBex.Uploader
                     fi.Directory.Create();
                 }
 
-                // OpenWrite doesn't truncate. A shorter new payload over an older, longer file
-                // leaves the old tail bytes in place.
-                using (var file = (fi.Exists ? File.OpenWrite(filePath) : File.Create(filePath)))
+                // Create truncates an existing file, so no old tail bytes stay behind a shorter
+                // payload.
+                using (var file = File.Create(filePath))
                 {
                     fileStream.Position = 0;
                     fileStream.CopyTo(file);
@@ -758,7 +775,10 @@ namespace WelbeBex.Uploader
                 if ((Uploader.Status == NetworkStatus.ReachableViaCarrierDataNetwork && Uploader.AllowUploadsOnMobileData) || Uploader.Status == NetworkStatus.ReachableViaWiFiNetwork)
                 {
                     // we're re-uploading pending tasks, so remove any pending operations
-                    Uploader.PendingOperations.Clear();
+                    lock (Uploader.uploadPadlock)
+                    {
+                        Uploader.PendingOperations.Clear();
+                    }
                     Uploader.TriggerUploads();
                 }
             }

@@ -47,19 +47,19 @@ namespace WelbeBex.Uploader.Models
 
         internal void PostProgress(UploadStatus status, long bytesSent, long totalBytes, string identifier = null, int responseStatusCode = -1, string responseText = null, Exception error = null)
         {
-            // The snapshot is replaced before dispatch. A posted handler reads the field when it
-            // runs, so it may see a newer snapshot.
-            lastEventArgs = new ProgressEventArgs(status, bytesSent, totalBytes, identifier, responseStatusCode, responseText, error);
+            // The snapshot is replaced before dispatch. A posted callback hands on the snapshot of
+            // its own post, to the handlers subscribed when it runs.
+            var eventArgs = lastEventArgs = new ProgressEventArgs(status, bytesSent, totalBytes, identifier, responseStatusCode, responseText, error);
             if (Progress != null)
             {
                 if (synchronizationContext != null)
                 {
-                    synchronizationContext.Post(e => Progress.Invoke(this, lastEventArgs), null);
+                    synchronizationContext.Post(e => Progress?.Invoke(this, eventArgs), null);
                 }
                 else
                 {
                     // With no context, handlers run synchronously on the posting thread.
-                    Progress.Invoke(this, lastEventArgs);
+                    Progress.Invoke(this, eventArgs);
                 }
             }
         }

@@ -29,9 +29,9 @@ namespace WelbeBex.Uploader.Models
         {
             if (progressEvent != null)
             {
-                // Handlers run in subscription order with the Uploader as sender. Add or remove
-                // during this loop throws.
-                foreach (var subscriber in OnProgressSubscribers)
+                // Handlers run in subscription order with the Uploader as sender. The loop runs
+                // over a copy, so a handler may add or remove handlers.
+                foreach (var subscriber in OnProgressSubscribers.ToArray())
                 {
                     subscriber?.Invoke(instance, progressEvent);
                 }

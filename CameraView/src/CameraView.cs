@@ -532,7 +532,7 @@ namespace Com.Telvavo.Cameraview
 		}
 
 		/// <summary>
-		/// The parameter name EVvalue is kept as it stands. The value is forwarded unchanged.
+		/// The value is forwarded unchanged.
 		/// </summary>
 		static void n_SetExposureCorrection_F (IntPtr jnienv, IntPtr native__this, float EVvalue)
 		{

@@ -18,11 +18,11 @@ namespace WelbeBex.Uploader
             Stream stream = null;
             // long.MaxValue marks the first pass, which compresses the original without scaling.
             var size = long.MaxValue;
-            var percent = 1f;
+            var scale = 1f;
 
             do
             {
-                var finalSize = new Size((int)Math.Ceiling(image.PixelWidth * percent), (int)Math.Ceiling(image.PixelHeight * percent));
+                var finalSize = new Size((int)Math.Ceiling(image.PixelWidth * scale), (int)Math.Ceiling(image.PixelHeight * scale));
                 var scaledImage = size == long.MaxValue ? image : Downscaled(image, finalSize);
                 
                 stream = new MemoryStream();
@@ -44,34 +44,34 @@ namespace WelbeBex.Uploader
                 // Checked in order, so a ratio between 2 and 3.5 falls through to 0.85.
                 if (relativeSize > 35)
                 {
-                    percent *= 0.25f;
+                    scale *= 0.25f;
                 }
                 else if (relativeSize > 10)
                 {
-                    percent *= 0.5f;
+                    scale *= 0.5f;
                 }
                 else if (relativeSize > 3.5)
                 {
-                    percent *= 0.7f;
+                    scale *= 0.7f;
                 }
                 else if (relativeSize < 1.15)
                 {
-                    percent *= 0.95f;
+                    scale *= 0.95f;
                 }
                 else if (relativeSize < 2)
                 {
-                    percent *= 0.9f;
+                    scale *= 0.9f;
                 }
                 else
                 {
-                    percent *= 0.85f;
+                    scale *= 0.85f;
                 }
 
                 // 0.01 is the floor, and reaching it ends the loop even if the limit is still
                 // exceeded.
-                percent = Math.Max(percent, 0.01f);
+                scale = Math.Max(scale, 0.01f);
 
-            } while (size > maxSizeInBytes && (maxSizeInBytes > 1024 && percent > 0.01f));
+            } while (size > maxSizeInBytes && (maxSizeInBytes > 1024 && scale > 0.01f));
 
             // Compress leaves the position at the end; the JPEG is read from its start.
             stream.Position = 0;

@@ -5,7 +5,7 @@ namespace WelbeBex.Uploader
         /// <summary>
         /// Discards the message, so calls have no effect.
         /// </summary>
-        public static void Debug(string debug)
+        public static void Debug(string message)
         {
         }
     }

@@ -107,7 +107,7 @@ namespace WelbeBex.Uploader
 			public void OnFailure(ICall call, Java.IO.IOException e)
 			{
 				var status = call.IsCanceled ? UploadStatus.Cancelled : UploadStatus.Failed;
-				uploader.UploadEnded(operation, stream, status, operation.BytesSent, totalBytes, -1, e?.Message, writeError() ?? (Exception)e);
+				uploader.UploadEnded(operation, stream, status, operation.BytesSent, totalBytes, -1, e?.Message, writeError() ?? e);
 			}
 
 			public void OnResponse(ICall call, Response response)

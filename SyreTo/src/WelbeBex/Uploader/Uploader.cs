@@ -98,10 +98,10 @@ namespace WelbeBex.Uploader
         private static ServiceConnector Connector { get; set; }
         private static PendingUploadObserver UploadObserver { get; set; }
         private static object fileIOPadlock = new object();
-        private static NetworkInfo.State internalState = NetworkInfo.State.Connected;
+        private static NetworkInfo.State lastNetworkState = NetworkInfo.State.Connected;
         private static WeakReference<Context> AppContextRef { get; set; }
         private static object uploadPadlock = new object();
-        private static string WatchDirectory { get; set; }
+        private static string CacheDirectory { get; set; }
         private static string UploadJSONPath { get; set; }
         private static string FileCachePath { get; set; }
         bool isUploading;
@@ -222,8 +222,7 @@ namespace WelbeBex.Uploader
                     // This runs whether or not the URL fetch succeeded, so every added task is
                     // persisted. A task without a URL is saved and then refused by UploadTask
                     // until a later pass fetches one.
-                    InternalUploadTaskWrapper taskWrap = Uploader.GetPersistedUploadTask(task);
-                    Uploader.UploadTask(taskWrap);
+                    Uploader.UploadTask(Uploader.GetPersistedUploadTask(task));
                 }
             });
         }
@@ -278,17 +277,17 @@ namespace WelbeBex.Uploader
                     // new URL.
                     if (tasks.Any(task => string.IsNullOrEmpty(task.URL?.ToString())))
                     {
-                        var idLess = GetAllPendingUploadTasks()?.Where(put => string.IsNullOrEmpty(put.URL?.ToString())).ToList() ?? new List<IUploadTask>();
-                        foreach (var idLessTask in idLess)
+                        var tasksWithoutUrl = GetAllPendingUploadTasks()?.Where(put => string.IsNullOrEmpty(put.URL?.ToString())).ToList() ?? new List<IUploadTask>();
+                        foreach (var taskWithoutUrl in tasksWithoutUrl)
                         {
-                            var taskWrapper = tasks.FirstOrDefault(iutw => iutw.Identifier == idLessTask.Identifier);
+                            var taskWrapper = tasks.FirstOrDefault(iutw => iutw.Identifier == taskWithoutUrl.Identifier);
                             if (taskWrapper != null)
                             {
                                 try
                                 {
-                                    var url = await idLessTask.GetUploadURLAsync();
+                                    var url = await taskWithoutUrl.GetUploadURLAsync();
                                     taskWrapper.URL = url;
-                                    UpdateTaskList(idLessTask.ToJSON(), idLessTask.GetType().FullName + ".json");
+                                    UpdateTaskList(taskWithoutUrl.ToJSON(), taskWithoutUrl.GetType().FullName + ".json");
                                     UpdateTaskList(taskWrapper.ToJSON(), InternalUploadTaskWrapper.taskListFileName);
                                 }
                                 catch
@@ -417,15 +416,15 @@ namespace WelbeBex.Uploader
 
             lock (fileIOPadlock)
             {
-                var fileInfoCollection = GetTaskListFromFile(UploadJSONPath + "/" + InternalUploadTaskWrapper.taskListFileName); // the master JSON Array
+                var masterList = GetTaskListFromFile(UploadJSONPath + "/" + InternalUploadTaskWrapper.taskListFileName); // the master JSON Array
 
-                fileInfoCollection.AddObject(wrapped.ToJSON()); // add the task to the master JSON Array
+                masterList.AddObject(wrapped.ToJSON()); // add the task to the master JSON Array
 
                 // SaveFile closes the task's stream after copying it. The caller's stream can't be
                 // used after this.
                 SaveFile(s, wrapped.FilePath);
 
-                SaveTaskListToFile(fileInfoCollection, InternalUploadTaskWrapper.taskListFileName); // persist the array backup
+                SaveTaskListToFile(masterList, InternalUploadTaskWrapper.taskListFileName); // persist the array backup
             }
 
             #endregion
@@ -439,15 +438,14 @@ namespace WelbeBex.Uploader
             // Read, replaced and saved under the file lock, like every change to a list.
             lock (fileIOPadlock)
             {
-                var list = GetTaskListFromFile(UploadJSONPath + "/" + filename) as JSONArray;
+                var list = GetTaskListFromFile(UploadJSONPath + "/" + filename);
                 var identifier = taskObj.GetString("identifier");
                 // Replaces the entry in place so the order is kept. Only the first match is
                 // replaced. If nothing matches, the file is left unchanged.
                 for (int i = 0; i < list.Count(); i++)
                 {
                     var obj = list.ElementAtOrDefault(i) as JSONObject;
-                    var id = obj.GetString("identifier");
-                    if (id == identifier)
+                    if (obj.GetString("identifier") == identifier)
                     {
                         list.Remove(i);
                         list.AddObject(taskObj, i);
@@ -471,10 +469,10 @@ namespace WelbeBex.Uploader
             {
                 InternalUploadTaskWrapper foundTaskForRemoval = null;
                 int foundIndex = -1;
-                var sa = GetTaskListFromFile(listFilePath);
-                for (int i = 0; i < sa?.Count(); i++)
+                var masterList = GetTaskListFromFile(listFilePath);
+                for (int i = 0; i < masterList?.Count(); i++)
                 {
-                    var obj = sa.ElementAtOrDefault(i) as JSONObject;
+                    var obj = masterList.ElementAtOrDefault(i) as JSONObject;
                     if (obj != null && obj.GetString("identifier") == identifier)
                     {
                         foundTaskForRemoval = new InternalUploadTaskWrapper(obj);
@@ -485,27 +483,27 @@ namespace WelbeBex.Uploader
 
                 if (foundTaskForRemoval != null)
                 {
-                    var list2FilePath = UploadJSONPath + "/" + foundTaskForRemoval.ClassName + ".json";
-                    var list2 = GetTaskListFromFile(list2FilePath);
-                    for (int i = 0; i < list2?.Count(); i++)
+                    var classListFilePath = UploadJSONPath + "/" + foundTaskForRemoval.ClassName + ".json";
+                    var classList = GetTaskListFromFile(classListFilePath);
+                    for (int i = 0; i < classList?.Count(); i++)
                     {
-                        var obj = list2.ElementAtOrDefault(i) as JSONObject;
+                        var obj = classList.ElementAtOrDefault(i) as JSONObject;
                         if (obj != null && obj.GetString("identifier") == foundTaskForRemoval.Identifier)
                         {
                             // Deletes the cached .upload file, whose path lives in the master
                             // wrapper.
                             RemoveFile(foundTaskForRemoval.FilePath);
-                            list2.Remove(i);
+                            classList.Remove(i);
                             break;
                         }
                     }
-                    SaveTaskListToFile(list2, foundTaskForRemoval.ClassName + ".json");
+                    SaveTaskListToFile(classList, foundTaskForRemoval.ClassName + ".json");
                 }
 
                 if (foundIndex >= 0)
                 {
-                    sa.Remove(foundIndex);
-                    SaveTaskListToFile(sa, InternalUploadTaskWrapper.taskListFileName);
+                    masterList.Remove(foundIndex);
+                    SaveTaskListToFile(masterList, InternalUploadTaskWrapper.taskListFileName);
                 }
             }
         }
@@ -634,9 +632,9 @@ namespace WelbeBex.Uploader
         {
             AppContextRef = new WeakReference<Context>(applicationContext);
 
-            WatchDirectory = applicationContext.CacheDir.AbsolutePath;
-            UploadJSONPath = WatchDirectory + "/PendingTasks";
-            FileCachePath = WatchDirectory + "/PendingFileUploads";
+            CacheDirectory = applicationContext.CacheDir.AbsolutePath;
+            UploadJSONPath = CacheDirectory + "/PendingTasks";
+            FileCachePath = CacheDirectory + "/PendingFileUploads";
 
             var intent = new Intent(applicationContext, typeof(Uploader));
 
@@ -754,13 +752,13 @@ namespace WelbeBex.Uploader
                 bool isWiFi = activeNetInfo?.Type == ConnectivityType.Wifi;
 
                 // Stop mass notifications on different API levels
-                if (Uploader.internalState == state && Uploader.internalState != NetworkInfo.State.Connected)
+                if (Uploader.lastNetworkState == state && Uploader.lastNetworkState != NetworkInfo.State.Connected)
                 {
                     return;
                 }
 
                 // Otherwise handle stuff
-                Uploader.internalState = state;
+                Uploader.lastNetworkState = state;
 
                 if (state == NetworkInfo.State.Connected)
                 {
@@ -827,7 +825,7 @@ namespace WelbeBex.Uploader
                     {
                         bytesSent += readCount;
                         sink.Flush();
-                        progressListener?.Invoke((long)bytesSent, null);
+                        progressListener?.Invoke(bytesSent, null);
                     }
                 }
                 catch (Exception ex)

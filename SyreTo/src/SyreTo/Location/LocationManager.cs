@@ -37,9 +37,7 @@ namespace SyreTo.Location
 		{
 			var locationProvider = checkInitialised();
 
-			var status = await locationProvider.RequestAuthorisationAsync();
-
-			return status;
+			return await locationProvider.RequestAuthorisationAsync();
 		}
 
 		/// <summary>

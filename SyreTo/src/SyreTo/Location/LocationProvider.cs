@@ -161,9 +161,7 @@ namespace SyreTo.Location
 				return true;
 
 			var timespan = DateTime.Now.Subtract(this.LastKnownLocation.Timestamp);
-			var outdated = timespan.TotalMinutes > OutdatedTimeLimit;
-
-			return outdated;
+			return timespan.TotalMinutes > OutdatedTimeLimit;
 		}
 
 		void global::Android.Gms.Location.ILocationListener.OnLocationChanged(global::Android.Locations.Location location)

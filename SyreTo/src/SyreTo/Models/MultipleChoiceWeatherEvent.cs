@@ -29,16 +29,16 @@ namespace SyreTo.Models
             // An answer index that is out of range yields an empty string rather than throwing.
             get
             {
-                string _answerText = "";
+                string answerText = "";
 
                 // Answers must be set whenever SelectedAnswerIndex is; a negative index is not
                 // guarded against.
                 if (this.SelectedAnswerIndex != null && this.SelectedAnswerIndex < this.Answers.Count)
                 {
-                    _answerText = this.Answers[this.SelectedAnswerIndex.Value];
+                    answerText = this.Answers[this.SelectedAnswerIndex.Value];
                 }
 
-                return _answerText;
+                return answerText;
             }
         }
 

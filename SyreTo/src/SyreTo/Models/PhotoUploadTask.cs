@@ -65,8 +65,7 @@ namespace SyreTo.Models
         public Stream GetFileAsStream()
         {
             // JPEG quality 90, capped at 2097152 bytes (2 MiB). Returns null when Image is null.
-            var file = this.Image?.AsJpegStream(90, 2097152L);
-            return file;
+            return this.Image?.AsJpegStream(90, 2097152L);
         }
 
         public async Task<Uri> GetUploadURLAsync()

@@ -112,8 +112,7 @@ namespace SyreTo.Models
             if (timestamp != null)
             {
                 // Read as UTC: a zone suffix is applied, and a time without one is taken as UTC.
-                var success = DateTime.TryParse(timestamp, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime parsedTimestamp);
-                if (success)
+                if (DateTime.TryParse(timestamp, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime parsedTimestamp))
                 {
                     this.Timestamp = parsedTimestamp;
                 }
@@ -168,10 +167,10 @@ namespace SyreTo.Models
             // Only pairs present in both lists are written, so the longer list is truncated.
             for (int i = 0; i < this.Questions.Count && i < this.Answers.Count; i++)
             {
-                var question = new JSONObject();
-                question.SetString("question", this.Questions[i]);
-                question.SetString("answer", this.Answers[i]);
-                details.Add(question);
+                var detail = new JSONObject();
+                detail.SetString("question", this.Questions[i]);
+                detail.SetString("answer", this.Answers[i]);
+                details.Add(detail);
             }
             jsonObject.SetArrayOfObjects("details", details);
 

@@ -72,9 +72,7 @@ namespace SyreTo.Push
             // this code.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
-                var channelImportance = NotificationImportance.High;
-
-                var channel = new NotificationChannel(generalNotificationChannelID, generalNotificationChannelDescription, channelImportance);
+                var channel = new NotificationChannel(generalNotificationChannelID, generalNotificationChannelDescription, NotificationImportance.High);
 
                 channel.EnableLights(true);
                 channel.LightColor = (int)Color.Red;
@@ -100,11 +98,9 @@ namespace SyreTo.Push
             .SetVibrate(vibrationPattern)
             .SetSound(Android.Media.RingtoneManager.GetDefaultUri(RingtoneType.Notification));
 
-            var notification = notificationBuilder.Build();
-
             // The fixed ID 0 makes each new message replace the previous notification rather than
             // stack.
-            notificationManager.Notify(0, notification);
+            notificationManager.Notify(0, notificationBuilder.Build());
         }
 
         void SaveDevice(string deviceTokenString)

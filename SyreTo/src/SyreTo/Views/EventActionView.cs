@@ -3,7 +3,6 @@ using Android.Graphics.Drawables;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using Thing = System.Action<WelbeBex.Xplat.UI.ILayout>;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 using System;
 using WelbeBex.Uploader;
@@ -121,7 +120,7 @@ namespace SyreTo.Views
             FrameLayout buttonStack = new FrameLayout(context);
             // All four buttons share one bottom-centred params object, so they start stacked on
             // the same spot and the fan animation spreads them by translation only.
-            var buttonsStackLayout = new FrameLayout.LayoutParams(-2, -2)
+            var buttonsStackLayout = new FrameLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent)
             {
                 Gravity = GravityFlags.Bottom | GravityFlags.CenterHorizontal
             };
@@ -137,33 +136,33 @@ namespace SyreTo.Views
             
             contentStack.SetBackgroundDrawable((BitmapDrawable)Image.FromBundle("menu_background"));
             
-            contentStack.AddView(headingLabel, -2, -2, layout =>
+            contentStack.AddView(headingLabel, LayoutParams.WrapContent, LayoutParams.WrapContent, layout =>
             {
                 layout.TopMargin = dp(100);
                 layout.Gravity = GravityFlags.CenterHorizontal;
             });
             
-            contentStack.AddView(descriptionLabel, -2, -2, layout =>
+            contentStack.AddView(descriptionLabel, LayoutParams.WrapContent, LayoutParams.WrapContent, layout =>
             {
                 layout.TopMargin = dp(15);
                 layout.Gravity = GravityFlags.CenterHorizontal;
             });
 
             // Fixed 200dp tall so the hail and wind buttons, lifted 90dp, stay inside the stack.
-            contentStack.AddView(buttonStack, -1, dp(200), layout =>
+            contentStack.AddView(buttonStack, LayoutParams.MatchParent, dp(200), layout =>
             {
                 
             });
             
             // Content sits at the bottom in a 360dp band; the rest of the full-screen container is
             // the empty area that taps close.
-            containerView.AddView(contentStack, -1, dp(360), 
+            containerView.AddView(contentStack, LayoutParams.MatchParent, dp(360), 
                 layout =>
                 {
                     layout.Gravity = GravityFlags.Bottom | GravityFlags.CenterHorizontal;
                 });
             
-            AddView(containerView, -1, -1);
+            AddView(containerView, LayoutParams.MatchParent, LayoutParams.MatchParent);
             SetupTapToCloseGesture();
             // Sets alpha to 0 without hiding, so the first DisplayView(true) fades in from
             // nothing.

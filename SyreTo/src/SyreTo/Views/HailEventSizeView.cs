@@ -68,7 +68,7 @@ namespace SyreTo.Views
 
             for (int i = 0; i < NumberOfNumbers; i++)
             {
-                var label = this.CreateView<XLabel>(view =>
+                numberLabels[i] = this.CreateView<XLabel>(view =>
                 {
                     view.Text = i.ToString();
                     view.MaximumLines = 1;
@@ -77,19 +77,17 @@ namespace SyreTo.Views
                     view.VerticalGravity = WelbeBex.Xplat.UI.VerticalGravity.Top;
                     view.TextColour = BrandColour.LightText;
                 });
-                numberLabels[i] = label;
 
-                var markerLine = this.CreateView<XContainerView>(view =>
+                markerLines[i] = this.CreateView<XContainerView>(view =>
                 {
                     view.BackgroundColour = BrandColour.LightText;
                     view.Alpha = 0.1f;
                 });
-                markerLines[i] = markerLine;
             }
         }
 
         private HailSizingImage CreateHailSize(string imageResourceName, float sizeInCm, int imageWidth) {
-            HailSizingImage sizing = new HailSizingImage()
+            return new HailSizingImage()
             {
                 hailSize = sizeInCm,
                 hailImageView = this.CreateView<XImageView>(view =>
@@ -104,7 +102,6 @@ namespace SyreTo.Views
                 }),
                 imageWidth = (int)(imageWidth* sizeInCm)
             };
-            return sizing;
         }
 
         public HailEventSizeView(Context context) : base(context)
@@ -118,9 +115,9 @@ namespace SyreTo.Views
 
             CreateSubviews();
 
-            RelativeLayout.LayoutParams hailSizeLabelBack = new RelativeLayout.LayoutParams(LayoutParams.MatchParent, 30.dp());
-            hailSizeLabelBack.AddRule(LayoutRules.AlignParentTop);
-            contentView.AddView(numberLabelBackground, hailSizeLabelBack);
+            RelativeLayout.LayoutParams numberLabelBackgroundParams = new RelativeLayout.LayoutParams(LayoutParams.MatchParent, 30.dp());
+            numberLabelBackgroundParams.AddRule(LayoutRules.AlignParentTop);
+            contentView.AddView(numberLabelBackground, numberLabelBackgroundParams);
 
             // Get screen size
             
@@ -156,14 +153,12 @@ namespace SyreTo.Views
             {
                 int paddingHeight = 60.dp();
 
-                // Unused; the integer cast would drop the fraction of the size.
-                int margin = (int)sizing.hailSize;
                 // Pixel offset of the size on the scale; 2.6 cm at 315 px per step is 819 px past
                 // the gutter.
                 float sizeValue = sizing.hailSize * widthNumberMarker;
                 int halfImageWidth = sizing.imageWidth / 2;
 
-                RelativeLayout.LayoutParams imageParam = new RelativeLayout.LayoutParams((int)sizing.imageWidth.dp(), LayoutParams.WrapContent);
+                RelativeLayout.LayoutParams imageParam = new RelativeLayout.LayoutParams(sizing.imageWidth.dp(), LayoutParams.WrapContent);
                 imageParam.AddRule(LayoutRules.AlignParentTop);
                 imageParam.AddRule(LayoutRules.AlignParentBottom);
                 // The negative top margin lifts the image by the padding height. Width and
@@ -175,7 +170,7 @@ namespace SyreTo.Views
 
                 LinearLayout markerHolder = new LinearLayout(context);
                 markerHolder.Orientation = Orientation.Vertical;
-                LinearLayout.LayoutParams markerMeasure = new LinearLayout.LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent); ;
+                LinearLayout.LayoutParams markerMeasure = new LinearLayout.LayoutParams(LayoutParams.MatchParent, LayoutParams.MatchParent);
                 // Two children with equal weight split the holder in half, so the visible marker
                 // fills only the lower half.
                 markerMeasure.Weight = 1f;
@@ -218,7 +213,7 @@ namespace SyreTo.Views
             float size = scrollPositionX / widthNumberMarker;
 
             // Maximum size is 8
-            return ((float)size).Clamp(0, 8);
+            return size.Clamp(0, 8);
         }
     }
 }

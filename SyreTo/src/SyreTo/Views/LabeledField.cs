@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using Thing = System.Action<WelbeBex.Xplat.UI.ILayout>;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace SyreTo.Views
@@ -56,15 +55,15 @@ namespace SyreTo.Views
             
             // Weight 1 with width 0 lets the title take the leftover width; the field wraps to its
             // content, so its width follows the text it holds.
-            contentStack.AddView(titleLabel, 0, -2, 1.0f, layout =>
+            contentStack.AddView(titleLabel, 0, LayoutParams.WrapContent, 1.0f, layout =>
             {
                 layout.RightMargin = Constants.Padding;
             });
-            contentStack.AddView(textField, -2,  -2, layout =>
+            contentStack.AddView(textField, LayoutParams.WrapContent,  LayoutParams.WrapContent, layout =>
             {
             });
 
-            AddView(contentStack, -1, -2, layout => { });
+            AddView(contentStack, LayoutParams.MatchParent, LayoutParams.WrapContent, layout => { });
         }
     }
 }

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using Thing = System.Action<WelbeBex.Xplat.UI.ILayout>;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 
 namespace SyreTo.Views
@@ -67,15 +66,15 @@ namespace SyreTo.Views
             toggleSwitch.TrackDrawable.SetColorFilter(Android.Graphics.Color.White, Android.Graphics.PorterDuff.Mode.SrcIn);
             
             // Width 0 with weight 1 gives the label all space the switch does not use.
-            contentStack.AddView(titleLabel, 0, -2, 1.0f, layout =>
+            contentStack.AddView(titleLabel, 0, LayoutParams.WrapContent, 1.0f, layout =>
             {
                 layout.RightMargin = Constants.Padding;
             });
-            contentStack.AddView(toggleSwitch, -2, -2, layout =>
+            contentStack.AddView(toggleSwitch, LayoutParams.WrapContent, LayoutParams.WrapContent, layout =>
             {
             });
 
-            AddView(contentStack, -1, -2, layout => { });
+            AddView(contentStack, LayoutParams.MatchParent, LayoutParams.WrapContent, layout => { });
         }
     }
 }

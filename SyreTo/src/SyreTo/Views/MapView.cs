@@ -226,7 +226,7 @@ namespace SyreTo.Views {
         public bool IsHidden {
             get {
                 // Any state other than Visible, Gone included, counts as hidden.
-                return this.Visibility != 0;
+                return this.Visibility != ViewStates.Visible;
             }
             set {
                 this.Visibility = value ? ViewStates.Invisible : ViewStates.Visible;

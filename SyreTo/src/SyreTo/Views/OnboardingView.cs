@@ -35,8 +35,7 @@ namespace SyreTo.Views
                 var width = image.Width;
                 // Width and height go through dp() after scaling by 0.75, so the target pixel size
                 // grows with screen density; for example a 200px-wide image becomes dp(150).
-                var scaled = image.Downscaled(new Size(dp(width * 0.75f), dp(height * 0.75f)));
-                view.Image = scaled;
+                view.Image = image.Downscaled(new Size(dp(width * 0.75f), dp(height * 0.75f)));
                 view.ScaleMode = ImageScaleMode.AspectFit;
                 
             });
@@ -67,8 +66,7 @@ namespace SyreTo.Views
                 var height = image.Height;
                 var width = image.Width;
                 // Same 0.75 scaling through dp() as the logo above.
-                var scaled = image.Downscaled(new Size(dp(width * 0.75f), dp(height * 0.75f)));
-                view.Image = scaled;
+                view.Image = image.Downscaled(new Size(dp(width * 0.75f), dp(height * 0.75f)));
                 view.ScaleMode = ImageScaleMode.AspectFit;
             });
 
@@ -95,41 +93,41 @@ namespace SyreTo.Views
             scrollView = new ScrollView(Context);
             // Wraps its height to the content, so short content does not stretch the scroll view
             // over the whole screen.
-            this.AddView(scrollView, -1, -2);
+            this.AddView(scrollView, LayoutParams.MatchParent, LayoutParams.WrapContent);
             var contentStack = new LinearLayout(Context);
             contentStack.Orientation = Android.Widget.Orientation.Vertical;
-            scrollView.AddView(contentStack, -1, -1, configuration =>
+            scrollView.AddView(contentStack, LayoutParams.MatchParent, LayoutParams.MatchParent, configuration =>
             {
                 configuration.LeftMargin = Constants.Padding;
                 configuration.RightMargin = Constants.Padding;
             });
             
-            contentStack.AddView(appLogo, -1, -2, config =>
+            contentStack.AddView(appLogo, LayoutParams.MatchParent, LayoutParams.WrapContent, config =>
             {
                 // Each item gets a quarter of Padding above and below, so neighbours are half a
                 // Padding apart; the logo has only a bottom margin.
                 config.BottomMargin = Constants.PaddingHalved / 2;
             });
 
-            contentStack.AddView(descriptionLabelFirstLine, -1, -2, config =>
+            contentStack.AddView(descriptionLabelFirstLine, LayoutParams.MatchParent, LayoutParams.WrapContent, config =>
             {
                 config.TopMargin = Constants.PaddingHalved / 2;
                 config.BottomMargin = Constants.PaddingHalved / 2;
             });
 
-            contentStack.AddView(descriptionLabelSecondLine, -1, -2, config =>
+            contentStack.AddView(descriptionLabelSecondLine, LayoutParams.MatchParent, LayoutParams.WrapContent, config =>
             {
                 config.TopMargin = Constants.PaddingHalved / 2;
                 config.BottomMargin = Constants.PaddingHalved / 2;
             });
 
-            contentStack.AddView(markersImage, -1, -2, config =>
+            contentStack.AddView(markersImage, LayoutParams.MatchParent, LayoutParams.WrapContent, config =>
             {
                 config.TopMargin = Constants.PaddingHalved / 2;
                 config.BottomMargin = Constants.PaddingHalved / 2;
             });
 
-            contentStack.AddView(markersDescLabel, -1, -2, config =>
+            contentStack.AddView(markersDescLabel, LayoutParams.MatchParent, LayoutParams.WrapContent, config =>
             {
                 config.TopMargin = Constants.PaddingHalved / 2;
                 config.BottomMargin = Constants.PaddingHalved / 2;

@@ -1,7 +1,6 @@
 using Android.Content;
 using WelbeBex.Xplat.UI;
 using WelbeBex.Xplat.UI.Droid;
-using Thing = System.Action<WelbeBex.Xplat.UI.ILayout>;
 using static WelbeBex.Xplat.UI.Droid.DroidExtensions;
 using System;
 using Android.Views;
@@ -70,13 +69,13 @@ namespace SyreTo.Views
             
             // Weight 1 with width 0 lets the title take the leftover space, pushing the location
             // text and icon to the right.
-            contentStack.AddView(titleLabel, 0, -2, 1.0f, layout =>
+            contentStack.AddView(titleLabel, 0, LayoutParams.WrapContent, 1.0f, layout =>
             {
                 layout.RightMargin = Constants.Padding;
                 layout.Gravity = GravityFlags.CenterVertical;
             });
             
-            contentStack.AddView(locationLabel, -2,  -2, layout =>
+            contentStack.AddView(locationLabel, LayoutParams.WrapContent,  LayoutParams.WrapContent, layout =>
             {
                 layout.Gravity = GravityFlags.CenterVertical;
             });
@@ -87,7 +86,7 @@ namespace SyreTo.Views
                 layout.Gravity = GravityFlags.CenterVertical;
             });
             
-            AddView(contentStack, -1, -2, layout => { });
+            AddView(contentStack, LayoutParams.MatchParent, LayoutParams.WrapContent, layout => { });
         }
     }
 }

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Graphics.Drawables;
+using Android.Views;
 using Android.Widget;
 using System;
 using System.Linq;
@@ -83,7 +84,7 @@ namespace SyreTo.Controllers
                 view.BorderColour = BrandColour.ContentBackgroundLighter;
                 view.BorderWidth = 1;
                 view.CornerRadius = 8;
-                view.SetPadding(15.dp(), 15.dp(), 15.dp(), 15.dp());
+                view.SetPadding(Constants.Padding, Constants.Padding, Constants.Padding, Constants.Padding);
                 view.SetHorizontallyScrolling(false);
             });
 
@@ -280,15 +281,15 @@ namespace SyreTo.Controllers
                 // were.
                 if (button == 0)
                 {
-                    var d = DeviceManager.Instance().DeviceConfiguration;
-                    d.ShareReportDataEnabled = true;
-                    d.ShareImageDataEnabled = true;
+                    var deviceConfiguration = DeviceManager.Instance().DeviceConfiguration;
+                    deviceConfiguration.ShareReportDataEnabled = true;
+                    deviceConfiguration.ShareImageDataEnabled = true;
 
                     // Let HTTP client know that we have configured the device
                     HTTPClient.UpdateDeviceAsync(DeviceManager.Instance().DeviceConfiguration);
 
                     // Remember that we have reviewed the sharing settings
-                    if (d.ShareImageDataEnabled || d.ShareReportDataEnabled)
+                    if (deviceConfiguration.ShareImageDataEnabled || deviceConfiguration.ShareReportDataEnabled)
                     {
                         // Always reached after both flags are set to true, and the flag was
                         // already set before the alert opened.
@@ -368,10 +369,10 @@ namespace SyreTo.Controllers
 
             var outerLayout = new RelativeLayout(this.Activity);
 
-            // -1 is MATCH_PARENT; the relative layout fills the controller's view.
-            View.AddView(outerLayout, -1, -1, (FrameLayout.LayoutParams config) => { });
+            // The relative layout fills the controller's view.
+            View.AddView(outerLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) => { });
 
-            var imageLayoutParams = new RelativeLayout.LayoutParams(-1, 360.dp());
+            var imageLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 360.dp());
             imageLayoutParams.AddRule(LayoutRules.AlignParentTop);
 
             outerLayout.AddView(capturedImageView, imageLayoutParams);
@@ -380,17 +381,17 @@ namespace SyreTo.Controllers
 
             if (weatherEvent.Photograph != null)
             {
-                var blurImageView = new ImageView(this.Activity);
+                var dimOverlayView = new ImageView(this.Activity);
                 // A 50% black overlay dims the photo so the icon and comment field stay readable
                 // over it.
-                blurImageView.SetImageDrawable((BitmapDrawable)Image.FromColour(Colour.Black.WithAlpha(0.5), 100, 100));
-                blurImageView.SetScaleType(ImageView.ScaleType.FitXy);
+                dimOverlayView.SetImageDrawable((BitmapDrawable)Image.FromColour(Colour.Black.WithAlpha(0.5), 100, 100));
+                dimOverlayView.SetScaleType(ImageView.ScaleType.FitXy);
 
-                var blurImageLayoutParams = new RelativeLayout.LayoutParams(-1, 360.dp());
-                blurImageLayoutParams.AddRule(LayoutRules.AlignParentTop);
+                var dimOverlayLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 360.dp());
+                dimOverlayLayoutParams.AddRule(LayoutRules.AlignParentTop);
 
-                outerLayout.AddView(blurImageView, blurImageLayoutParams);
-                blurImageView.Id = GenerateViewId();
+                outerLayout.AddView(dimOverlayView, dimOverlayLayoutParams);
+                dimOverlayView.Id = GenerateViewId();
             }
 
             // The shadow is added after the overlay so it is drawn on top of both.
@@ -399,7 +400,7 @@ namespace SyreTo.Controllers
                 CreateShadows();
                 bottomShadow.AsNative((view) => 
                 {
-                    var layoutParams = new RelativeLayout.LayoutParams(-1, 120.dp());
+                    var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 120.dp());
 
                     layoutParams.AddRule(LayoutRules.AlignBottom, capturedImageView.Id);
                     outerLayout.AddView(view, layoutParams);
@@ -409,13 +410,13 @@ namespace SyreTo.Controllers
             var structuredLayout = new LinearLayout(this.Activity);
             structuredLayout.Orientation = Orientation.Vertical;
 
-            structuredLayout.AddView(eventImageView, -1, 90.dp(), (LinearLayout.LayoutParams config) =>
+            structuredLayout.AddView(eventImageView, ViewGroup.LayoutParams.MatchParent, 90.dp(), (LinearLayout.LayoutParams config) =>
             {
                 config.TopMargin = Constants.NavBarMargin;
                 config.BottomMargin = Constants.Padding;
             });
 
-            structuredLayout.AddView(commentText, -1, 200.dp(), (LinearLayout.LayoutParams config) =>
+            structuredLayout.AddView(commentText, ViewGroup.LayoutParams.MatchParent, 200.dp(), (LinearLayout.LayoutParams config) =>
             {
                 config.TopMargin = Constants.Padding;
                 config.BottomMargin = Constants.Padding;
@@ -423,13 +424,13 @@ namespace SyreTo.Controllers
                 config.RightMargin = Constants.Padding;
             });
 
-            // -2 is WRAP_CONTENT; the icon and comment stack over the top of the photo area.
-            var structureLayoutParams = new RelativeLayout.LayoutParams(-1, -2);
+            // The icon and comment stack over the top of the photo area.
+            var structureLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             structureLayoutParams.AddRule(LayoutRules.AlignParentTop);
 
             outerLayout.AddView(structuredLayout, structureLayoutParams);
 
-            var footerLayoutParams = new RelativeLayout.LayoutParams(-1, 50.dp());
+            var footerLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, BigGradientButton.DefaultHeight.dp());
             footerLayoutParams.AddRule(LayoutRules.AlignParentBottom);
 
             // The button is added last so it is drawn above the other views at the bottom.

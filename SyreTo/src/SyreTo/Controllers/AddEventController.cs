@@ -158,7 +158,7 @@ namespace SyreTo.Controllers
             var headerLayout = new LinearLayout(this.Activity);
             headerLayout.Orientation = Orientation.Vertical;
 
-            headerLayout.AddView(eventImageView, -1, -2, (LinearLayout.LayoutParams config) =>
+            headerLayout.AddView(eventImageView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
             {
                 // The tap handler is wired in OnViewAppearingShared, which comes after this native
                 // load.
@@ -166,12 +166,12 @@ namespace SyreTo.Controllers
                 config.BottomMargin = Constants.Padding;
             });
 
-            headerLayout.AddView(titleLabel, -1, -2, (LinearLayout.LayoutParams config) =>
+            headerLayout.AddView(titleLabel, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
             {
                 config.BottomMargin = Constants.Padding;
             });
 
-            headerLayout.AddView(warningLabel, -2, -2, (LinearLayout.LayoutParams config) =>
+            headerLayout.AddView(warningLabel, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, (LinearLayout.LayoutParams config) =>
             {
                 config.Gravity = GravityFlags.CenterHorizontal;
                 config.BottomMargin = Constants.Padding;
@@ -179,11 +179,11 @@ namespace SyreTo.Controllers
 
             var outerLayout = new RelativeLayout(this.Activity);
 
-            View.AddView(outerLayout, -1, -1, (FrameLayout.LayoutParams config) =>
+            View.AddView(outerLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (FrameLayout.LayoutParams config) =>
             {
             });
 
-            var headerLayoutLayoutParams = new RelativeLayout.LayoutParams(-1, -2);
+            var headerLayoutLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             headerLayoutLayoutParams.AddRule(LayoutRules.AlignParentTop);
 
             outerLayout.AddView(headerLayout, headerLayoutLayoutParams);
@@ -192,7 +192,7 @@ namespace SyreTo.Controllers
             var choicesLayout = new LinearLayout(this.Activity);
             choicesLayout.Orientation = Orientation.Vertical;
 
-            var layoutParams = new RelativeLayout.LayoutParams(-1, -1);
+            var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             layoutParams.AddRule(LayoutRules.Below, headerLayout.Id);
             // Spans from under the header down to the bottom, so the answer buttons share all
             // remaining height.
@@ -210,16 +210,16 @@ namespace SyreTo.Controllers
                 button.Alpha = 0;
                 button.Enabled = false;
 
-                choicesLayout.AddView(button, -1, -1, (LinearLayout.LayoutParams config) =>
+                choicesLayout.AddView(button, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (LinearLayout.LayoutParams config) =>
                 {
-                    // Equal weights with -1 height split the height evenly between all four rows.
+                    // Equal weights with match-parent height split the height evenly between all four rows.
                     config.Weight = 1;
                 });
             }
 
             foreach (var button in questionButtons)
             {
-                choicesLayout.AddView(button, -1, -1, (LinearLayout.LayoutParams config) =>
+                choicesLayout.AddView(button, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, (LinearLayout.LayoutParams config) =>
                 {
                     config.Weight = 1;
                     config.BottomMargin = Constants.PaddingHalved;

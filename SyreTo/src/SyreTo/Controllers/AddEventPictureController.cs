@@ -108,10 +108,10 @@ namespace SyreTo.Controllers
         {
             base.OnViewLoadedNative();
 
-            var processLifecyle = Android.Arch.Lifecycle.ProcessLifecycleOwner.Get();
+            var processLifecycleOwner = Android.Arch.Lifecycle.ProcessLifecycleOwner.Get();
             // Observes the whole process lifecycle, so returning from the settings screen
             // re-checks the permission.
-            processLifecyle?.Lifecycle.AddObserver(lifecycleListener);
+            processLifecycleOwner?.Lifecycle.AddObserver(lifecycleListener);
 
             cameraView = new CameraView(Activity);
             cameraView.SetBackgroundColor(Color.Black);
@@ -142,15 +142,12 @@ namespace SyreTo.Controllers
                 config.Gravity = GravityFlags.Bottom;
             });
 
-            float px = App.Instance.ApplicationContext.Resources.DisplayMetrics.Density;
-            var PADDING = (int)System.Math.Ceiling(25f * px);
-
             var topSectionContainer = new LinearLayout(Activity);
             topSectionContainer.Orientation = Orientation.Vertical;
             
             topSectionContainer.AddView(topSection, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
-                config.TopMargin = 56.dp();
+                config.TopMargin = Constants.NavBarMargin;
             });
 
             var bottomSection = new LinearLayout(Activity);
@@ -161,7 +158,7 @@ namespace SyreTo.Controllers
                 config.BottomMargin = Constants.PaddingHalved;
             });
 
-            bottomSection.AddView(nextButton, ViewGroup.LayoutParams.MatchParent, 50.dp());
+            bottomSection.AddView(nextButton, ViewGroup.LayoutParams.MatchParent, BigGradientButton.DefaultHeight.dp());
 
             var relativeLayout = new RelativeLayout(Activity);
             View.AddView(relativeLayout, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
@@ -249,7 +246,6 @@ namespace SyreTo.Controllers
 			// take the file as well as the bytes.
 			var file = jpegBytes.TempStoreOnDisk();
 
-            var bitmap = ((Bitmap)WelbeBex.Xplat.UI.Image.FromData(jpegBytes, 0.6f)).Normalized(file);
             weatherEvent.Photograph = ((Bitmap)WelbeBex.Xplat.UI.Image.FromData(jpegBytes, 0.6f)).Normalized(file).GetScaledImage();
             weatherEvent.PhotographMetadata = jpegBytes.GetImageMetadata(file);
             // Taking a photo moves straight on to the comment screen, just as skipping does.

@@ -193,7 +193,7 @@ namespace SyreTo.Controllers
 
 			relativeLayout.AddView(contentLayout, contentParams);
 
-			var nextButtonParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 50.dp());
+			var nextButtonParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, BigGradientButton.DefaultHeight.dp());
 
 			nextButtonParams.AddRule(LayoutRules.AlignParentBottom);
 

@@ -17,8 +17,7 @@ namespace SyreTo.Controllers
         {
             get
             {
-                var configuration = base.NavigationBarConfiguration;
-                return configuration;
+                return base.NavigationBarConfiguration;
             }
         }
 

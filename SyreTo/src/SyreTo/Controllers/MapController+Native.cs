@@ -41,16 +41,15 @@ namespace SyreTo.Controllers
             lifecycleListener.OnForegrounded += OnAppReturnedToForeground;
             ProcessLifecycleOwner.Get()?.Lifecycle.AddObserver(lifecycleListener);
 
-            // -1 is MATCH_PARENT and -2 is WRAP_CONTENT.
             mapView.AsNative(view =>
             {
-                ((ViewGroup)View).AddView(view, -1, -1);
+                ((ViewGroup)View).AddView(view, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             });
 
             logoView.AsNative(view =>
             {
                 FrameLayout layout = (FrameLayout)View;
-                layout.AddView(view, -2, -2, config =>
+                layout.AddView(view, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config =>
                 {
                     config.Gravity = GravityFlags.Top | GravityFlags.CenterHorizontal;
                     config.TopMargin = 7.dp();
@@ -58,7 +57,7 @@ namespace SyreTo.Controllers
             });
 
             FrameLayout rootLayout = (FrameLayout)View;
-            rootLayout.AddView(eventActionView, -1, -1, config =>
+            rootLayout.AddView(eventActionView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config =>
             {
                 config.Gravity = GravityFlags.Bottom | GravityFlags.CenterHorizontal;
             });
@@ -66,7 +65,7 @@ namespace SyreTo.Controllers
             addButton.AsNative(view =>
             {
                 FrameLayout layout = (FrameLayout)View;
-                layout.AddView(view, -2, -2, config =>
+                layout.AddView(view, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, config =>
                 {
                     config.Gravity = GravityFlags.Bottom | GravityFlags.CenterHorizontal;
                     // A negative margin pushes the add button partly below the bottom edge.
@@ -148,7 +147,7 @@ namespace SyreTo.Controllers
 
             Image icon = GetPointOfInterestIcon(pointOfInterest);
 
-            Icon markerIcon = IconFactory.GetInstance(Activity).FromBitmap((Bitmap)icon);
+            Icon markerIcon = IconFactory.GetInstance(Activity).FromBitmap(icon);
             var marker = new MarkerOptions();
             marker.Position(new Com.Mapbox.Mapboxsdk.Geometry.LatLng(pointOfInterest.Location.Latitude, pointOfInterest.Location.Longitude));
             if (pointOfInterest.Title != null)
@@ -288,26 +287,26 @@ namespace SyreTo.Controllers
         {
             mapView.AsNative<MapView>().PrepareForSnapshot(false);
 
-            Bitmap overlay = (Bitmap)Image.FromBundle("nav_logo");
+            Bitmap logo = Image.FromBundle("nav_logo");
 
-            XLabel helloTextView = new XLabel(Application.Context)
+            XLabel captionLabel = new XLabel(Application.Context)
             {
                 Text = Strings.LabelGetApp,
                 Font = BrandFont.GillSansRegular(16),
                 TextColour = BrandColour.LightText
             };
-            helloTextView.DrawingCacheEnabled = true;
-            helloTextView.Measure((int)MeasureSpecMode.Unspecified, (int)MeasureSpecMode.Unspecified);
-            helloTextView.Layout(0, 0, helloTextView.MeasuredWidth, helloTextView.MeasuredHeight);
-            helloTextView.BuildDrawingCache();
+            captionLabel.DrawingCacheEnabled = true;
+            captionLabel.Measure((int)MeasureSpecMode.Unspecified, (int)MeasureSpecMode.Unspecified);
+            captionLabel.Layout(0, 0, captionLabel.MeasuredWidth, captionLabel.MeasuredHeight);
+            captionLabel.BuildDrawingCache();
             // The drawing-cache bitmap is copied so the result doesn't depend on the label's
             // cache.
-            Bitmap overlay2 = Bitmap.CreateBitmap(helloTextView.GetDrawingCache(false));
-            Bitmap snap = OverlayBitmaps(mapSnapshot, overlay, overlay2);
+            Bitmap caption = Bitmap.CreateBitmap(captionLabel.GetDrawingCache(false));
+            Bitmap sharedImage = OverlayBitmaps(mapSnapshot, logo, caption);
 
             MemoryStream stream = new MemoryStream();
             // PNG is lossless, so the quality value 95 has no effect.
-            snap.Compress(Bitmap.CompressFormat.Png, 95, stream);
+            sharedImage.Compress(Bitmap.CompressFormat.Png, 95, stream);
             string path = System.IO.Path.Combine(Activity.CacheDir.AbsolutePath, "syreto_map.png");
             var file = new Java.IO.File(path);
 
@@ -336,18 +335,18 @@ namespace SyreTo.Controllers
         }
 
         /// <summary>
-        /// bmp1 sets the output size. bmp2 is centred horizontally just above bmp3's height plus
-        /// 10dp; bmp3 sits 12dp from the right and 8dp from the bottom.
+        /// mapSnapshot sets the output size. logo is centred horizontally just above caption's height
+        /// plus 10dp; caption sits 12dp from the right and 8dp from the bottom.
         /// </summary>
-        Bitmap OverlayBitmaps(Bitmap bmp1, Bitmap bmp2, Bitmap bmp3)
+        Bitmap OverlayBitmaps(Bitmap mapSnapshot, Bitmap logo, Bitmap caption)
         {
-            Bitmap bmOverlay = Bitmap.CreateBitmap(bmp1.Width, bmp1.Height, bmp1.GetConfig());
-            Canvas canvas = new Canvas(bmOverlay);
-            canvas.DrawBitmap(bmp1, new Matrix(), null);
-            canvas.DrawBitmap(bmp2, bmp1.Width / 2 - bmp2.Width / 2, bmp1.Height - bmp2.Height - bmp3.Height - 10.dp(), null);
-            canvas.DrawBitmap(bmp3, bmp1.Width - bmp3.Width - 12.dp(), bmp1.Height - bmp3.Height - 8.dp(), null);
+            Bitmap result = Bitmap.CreateBitmap(mapSnapshot.Width, mapSnapshot.Height, mapSnapshot.GetConfig());
+            Canvas canvas = new Canvas(result);
+            canvas.DrawBitmap(mapSnapshot, new Matrix(), null);
+            canvas.DrawBitmap(logo, mapSnapshot.Width / 2 - logo.Width / 2, mapSnapshot.Height - logo.Height - caption.Height - 10.dp(), null);
+            canvas.DrawBitmap(caption, mapSnapshot.Width - caption.Width - 12.dp(), mapSnapshot.Height - caption.Height - 8.dp(), null);
 
-            return bmOverlay;
+            return result;
         }
 
 

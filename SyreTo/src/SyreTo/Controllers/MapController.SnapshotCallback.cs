@@ -19,11 +19,11 @@ namespace SyreTo.Controllers
                 this.mapController = new System.WeakReference<MapController>(mapController);
             }
 
-            public void OnSnapshotReady(Bitmap p0)
+            public void OnSnapshotReady(Bitmap snapshot)
             {
                 if (mapController.TryGetTarget(out MapController target))
                 {
-                    target.OnSnapshotReady(p0);
+                    target.OnSnapshotReady(snapshot);
                 }
             }
         }

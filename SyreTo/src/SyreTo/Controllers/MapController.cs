@@ -31,7 +31,7 @@ namespace SyreTo.Controllers
     public partial class MapController : ViewController
     {
         /// <summary>
-        /// Delay, in the units Async.DoAfter takes, used nowhere in the shown code.
+        /// Delay, in the units Async.DoAfter takes; nothing reads it.
         /// </summary>
         static readonly int secondsToAnimateMap = 3;
 
@@ -374,7 +374,7 @@ namespace SyreTo.Controllers
             int height = (int)(icon.HeightFloat * pointOfInterest.Scale*iconIncrease);
             // Width and height are dp-converted here, so pointOfInterest.Scale acts on the asset's
             // own size.
-            return (Image)Bitmap.CreateScaledBitmap((Bitmap)icon, width.dp(), height.dp(), true);
+            return (Image)Bitmap.CreateScaledBitmap(icon, width.dp(), height.dp(), true);
         }
 
         void AddHailButtonTapped(object sender, EventArgs e)
@@ -668,7 +668,7 @@ namespace SyreTo.Controllers
             // Age reference point: normally now, so the newest report falls off over 24 hours. If
             // even the latest report is over 24 hours old, ages are measured from it instead, so
             // the newest still gets full size.
-            DateTime minUTCTime = DateTime.UtcNow;
+            DateTime ageReferenceTime = DateTime.UtcNow;
             if (weatherReports.Count > 0)
             {
                 DateTime lastReportTimeStamp = weatherReports.OrderByDescending(wr => wr.Timestamp).First().Timestamp;
@@ -676,7 +676,7 @@ namespace SyreTo.Controllers
                 // them in local time via ToLocalTime.
                 if (lastReportTimeStamp < DateTime.UtcNow.AddHours(-24))
                 {
-                    minUTCTime = lastReportTimeStamp;
+                    ageReferenceTime = lastReportTimeStamp;
                 }
             }
 
@@ -687,7 +687,7 @@ namespace SyreTo.Controllers
 
                 // Example: a report 6 hours older than the reference gives normalisedScale 0.75
                 // and scale 0.2 + 0.75 * 0.3 = 0.425. Negative ages clamp to full size.
-                double age = (minUTCTime - weatherReport.Timestamp).TotalHours;
+                double age = (ageReferenceTime - weatherReport.Timestamp).TotalHours;
                 double normalisedScale = Math.Clamp(1.0 - (age / 24.0), 0, 1);
                 double scale = minScale + normalisedScale * (maxScale - minScale);
 

@@ -1,5 +1,6 @@
 using System;
 using Android.App;
+using Android.Views;
 using Android.Widget;
 using Xamarin.Essentials;
 using WelbeBex.Xplat.UI;
@@ -132,20 +133,20 @@ namespace SyreTo.Controllers
             base.OnViewLoadedNative();
 
             var container = new RelativeLayout(Activity);
-            View.AddView(container, -1, -1, config => { });
+            View.AddView(container, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => { });
 
-            var mapTopConstraint = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
-            mapTopConstraint.AddRule(LayoutRules.AlignParentTop);
+            var mapLayoutParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
+            mapLayoutParams.AddRule(LayoutRules.AlignParentTop);
             // The 50dp bottom margin matches the button height so the map does not run underneath
             // the button.
-            mapTopConstraint.BottomMargin = 50.dp();
-            container.AddView(mapView.AsNative(), mapTopConstraint);
+            mapLayoutParams.BottomMargin = BigGradientButton.DefaultHeight.dp();
+            container.AddView(mapView.AsNative(), mapLayoutParams);
             // An id is generated because RelativeLayout rules refer to sibling views by id.
             mapView.AsNative().Id = Android.Views.View.GenerateViewId();
 
-            var mapBottomConstraint = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, 50.dp());
-            mapBottomConstraint.AddRule(LayoutRules.AlignParentBottom);
-            container.AddView(setButton, mapBottomConstraint);
+            var setButtonLayoutParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, BigGradientButton.DefaultHeight.dp());
+            setButtonLayoutParams.AddRule(LayoutRules.AlignParentBottom);
+            container.AddView(setButton, setButtonLayoutParams);
             setButton.AsNative().Id = Android.Views.View.GenerateViewId();
 
             // The marker sits centred in a container spanning the map area (above the button), so

@@ -198,33 +198,33 @@ namespace SyreTo.Controllers
             // the screen edges.
             scrollView.SetClipChildren(false);
             scrollView.SetClipToPadding(false);
-            View.AddView(scrollView, -1, -2);
+            View.AddView(scrollView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
             // Container view
             var container = new LinearLayout(Activity);
             container.LayoutTransition = new LayoutTransition() { };
             container.Orientation = Orientation.Vertical;
-            scrollView.AddView(container, -1, -1, config => config.SetMargins(Constants.Padding, 0, Constants.Padding, 0));
+            scrollView.AddView(container, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent, config => config.SetMargins(Constants.Padding, 0, Constants.Padding, 0));
 
 
             // App logo
-            container.AddView(appLogo, -1, -2, config =>
+            container.AddView(appLogo, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(0, 0, 0, Constants.Padding);
             });
 
             // description label
-            container.AddView(descriptionLabelFirstLine, -1, -2, config =>
+            container.AddView(descriptionLabelFirstLine, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(0, Constants.Padding, 0, Constants.Padding);
             });
-            container.AddView(notificationsView, -1, -2, config =>
+            container.AddView(notificationsView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 // Negative margins cancel the container's Constants.Padding insets so these
                 // sections span the full width.
                 config.SetMargins(-Constants.Padding, Constants.Padding, -Constants.Padding, Constants.Padding);
             });
-            container.AddView(shareView, -1, -2, config =>
+            container.AddView(shareView, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, config =>
             {
                 config.SetMargins(-Constants.Padding, Constants.Padding, -Constants.Padding, Constants.Padding);
             });

@@ -47,10 +47,10 @@ namespace SyreTo.Controllers
                         int rootHeight = containerView.RootView.Height;
                         // Pixels hidden below the visible frame, e.g. root 2000 and visible bottom
                         // 1400 gives 600, which is over the 300 threshold.
-                        int visibleHeight = rootHeight - visibleRect.Bottom;
+                        int hiddenHeight = rootHeight - visibleRect.Bottom;
 
                         // 15% of root view height - random guess to detect if the keyboard is visible
-                        if (visibleHeight > rootHeight * 0.15)
+                        if (hiddenHeight > rootHeight * 0.15)
                         {
                             // Only the transition is reported, so repeated layouts while open do
                             // not raise duplicate notifications.

@@ -120,16 +120,16 @@ namespace SyreTo.Views
             FrameLayout buttonStack = new FrameLayout(context);
             // All four buttons share one bottom-centred params object, so they start stacked on
             // the same spot and the fan animation spreads them by translation only.
-            var buttonsStackLayout = new FrameLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent)
+            var buttonLayoutParams = new FrameLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent)
             {
                 Gravity = GravityFlags.Bottom | GravityFlags.CenterHorizontal
             };
             // Add order sets z-order: hail is added last and draws on top while the buttons
             // overlap.
-            buttonStack.AddView(rainButton, buttonsStackLayout);
-            buttonStack.AddView(floodButton, buttonsStackLayout);
-            buttonStack.AddView(windButton, buttonsStackLayout);
-            buttonStack.AddView(hailButton, buttonsStackLayout);
+            buttonStack.AddView(rainButton, buttonLayoutParams);
+            buttonStack.AddView(floodButton, buttonLayoutParams);
+            buttonStack.AddView(windButton, buttonLayoutParams);
+            buttonStack.AddView(hailButton, buttonLayoutParams);
 
             var contentStack = new LinearLayout(context);
             contentStack.Orientation = Android.Widget.Orientation.Vertical;
